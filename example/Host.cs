@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Quickdata;
+using Quickdata.Components;
+using Quickdata.Components.ResourceReferences;
+using Quickdata.Export;
+using Quickdata.Serialize;
+
+namespace QdHost
+{
+    /// <summary>A file type a plug-in offers: a class marked with [Project].</summary>
+    public class FileType
+    {
+        public ProjectAttribute Project;
+        public Type Class;
+    }
+
+    /// <summary>
+    /// The editor's part: loads the plug-ins, lists their file types, opens a data file and shows
+    /// its items, and exports it.
+    /// </summary>
+    public static class Host
+    {
+        /// <summary>The plug-in assemblies, by name.</summary>
+        public static readonly string[] Plugins = { "sharedqdlib" };
+
+        public static IEnumerable<Assembly> LoadPlugins()
+        {
+            return Plugins.Select(name => Assembly.Load(name)).ToList();
+        }
+
+        /// <summary>Every [Project] class of the plug-ins, internal ones too.</summary>
+        public static IList<FileType> Discover()
+        {
+            List<FileType> types = new List<FileType>();
+            foreach (Assembly plugin in LoadPlugins())
+            {
+                foreach (Type type in plugin.GetTypes())
+                {
+                    ProjectAttribute project = (ProjectAttribute)Attribute.GetCustomAttribute(type, typeof(ProjectAttribute), false);
+                    if (project != null)
+                    {
+                        types.Add(new FileType { Project = project, Class = type });
+                    }
+                }
+            }
+            return types.OrderBy(t => t.Project.Group ?? "").ThenBy(t => t.Project.Name).ThenBy(t => t.Class.FullName).ToList();
+        }
+
+        public static void List(TextWriter output)
+        {
+            output.WriteLine("name\tgroup\textension\tfilter\tclass");
+            foreach (FileType type in Discover())
+            {
+                ProjectAttribute p = type.Project;
+                output.WriteLine(string.Join("\t", p.Name, p.Group ?? "-", p.Extension ?? "-", p.Filter, type.Class.FullName));
+            }
+        }
+
+        /// <summary>Opens the file as the editor does, for the current platform.</summary>
+        public static QDComponent Open(string file)
+        {
+            LoadPlugins();
+            return DataFile.Load(Path.GetFullPath(file));
+        }
+
+        /// <summary>Prints each item of the file: path, value, read-only mark, description and choices.</summary>
+        public static void Show(string file, TextWriter output)
+        {
+            QDComponent root = Open(file);
+            output.WriteLine(root.GetType().Name + " " + Relative(Workspace.GetFilenameForRootItem(root)));
+            ShowItems(root, output);
+            WriteProblems(output);
+        }
+
+        static void ShowItems(QDComponent container, TextWriter output)
+        {
+            foreach (QDComponent item in container.Children)
+            {
+                string line = item.GetPath() + " = " + Value(item);
+                if (!item.Editable)
+                {
+                    line += " [read-only]";
+                }
+                if (!string.IsNullOrEmpty(item.Description))
+                {
+                    line += " -- " + item.Description;
+                }
+                output.WriteLine(line);
+                foreach (string detail in Details(item))
+                {
+                    output.WriteLine("    " + detail);
+                }
+                ShowItems(item, output);
+            }
+        }
+
+        static string Value(QDComponent item)
+        {
+            ResReferenceQDItem reference = item as ResReferenceQDItem;
+            string value = reference != null ? Relative(reference.FullFileName) : item.GetValue();
+            PropertyInfo isSet = item.GetType().GetProperty("IsSet");
+            if (isSet != null && !(bool)isSet.GetValue(item))
+            {
+                value += " (default)";
+            }
+            VectorQDItem rows = item as VectorQDItem;
+            if (rows != null)
+            {
+                value = "(" + rows.Count + " rows)";
+            }
+            if (item is RecordQDItem && !(item is UnionQDItem))
+            {
+                EditableQDItemProperties properties;
+                item.GetProperties(out properties, null);
+                value = "{" + item.GetType().Name + "} " + item.GetValue() + " weak=" + properties.WeakValue;
+            }
+            return value;
+        }
+
+        static IEnumerable<string> Details(QDComponent item)
+        {
+            EnumFromFileQDItem fromFile = item as EnumFromFileQDItem;
+            if (fromFile != null)
+            {
+                yield return "choices: " + string.Join(", ", fromFile.GetNames()) + " (" + Relative(fromFile.FileName) + ")";
+                if (fromFile.DynamicCommnents != null)
+                {
+                    foreach (string name in fromFile.GetNames())
+                    {
+                        string comment = "";
+                        if (fromFile.DynamicCommnents.GenerateRunTimeComment(name, ref comment))
+                        {
+                            yield return "comment: " + name + ": " + comment;
+                        }
+                    }
+                }
+            }
+            if (item is EnumQDItem)
+            {
+                yield return "choices: " + string.Join(", ", ((EnumQDItem)item).GetChoices());
+            }
+            if (item is StringDropdownQDItem)
+            {
+                yield return "choices: " + string.Join(", ", ((StringDropdownQDItem)item).GetChoices());
+            }
+        }
+
+        /// <summary>Exports the file into the folder and prints what the export wrote and reported.</summary>
+        public static ExportBuilder Export(string file, string outputFolder, TextWriter output)
+        {
+            QDComponent root = Open(file);
+            string folder = Path.GetFullPath(outputFolder);
+            Directory.CreateDirectory(folder);
+            ExportBuilder builder = new ExportBuilder(folder);
+            root.ExportBinaryData(builder, new TypeReference(root.GetType()));
+
+            List<string> lines = new List<string>();
+            lines.Add("export of " + root.GetType().Name + " " + Relative(Workspace.GetFilenameForRootItem(root)));
+            lines.AddRange(builder.Written);
+            lines.AddRange(builder.Messages.Select(m => m.ToString()));
+            lines.AddRange(builder.FileDependencies.Select(d => "dependency: " + Relative(d)));
+            foreach (string dataset in builder.Datasets)
+            {
+                lines.Add("dataset: " + Path.GetFileName(dataset));
+                lines.AddRange(File.ReadAllText(dataset).Split('\n').Select(l => "    " + l));
+            }
+            File.WriteAllLines(Path.Combine(folder, Path.GetFileNameWithoutExtension(file) + ".export.txt"), lines);
+            lines.ForEach(output.WriteLine);
+            WriteProblems(output);
+            return builder;
+        }
+
+        static void WriteProblems(TextWriter output)
+        {
+            foreach (string problem in DataFile.Problems)
+            {
+                output.WriteLine("problem: " + Relative(problem));
+            }
+        }
+
+        /// <summary>A path, or text starting with one, relative to the workspace root.</summary>
+        static string Relative(string path)
+        {
+            return path == null ? "(no file)" : new RootPath(Environment.GetEnvironmentVariable("EORPROJ")).GetRelativePath(path);
+        }
+    }
+}

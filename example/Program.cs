@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using Quickdata.Components;
+
+namespace QdHost
+{
+    /// <summary>
+    /// qdhost list
+    /// qdhost show FILE [--platform NAME]
+    /// qdhost export FILE OUTDIR [--platform NAME]
+    /// The workspace root is the folder EORPROJ names.
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            List<string> words = new List<string>(args);
+            int platform = words.IndexOf("--platform");
+            if (platform >= 0 && platform + 1 < words.Count)
+            {
+                Workspace.CurrentPlatform = words[platform + 1];
+                words.RemoveRange(platform, 2);
+            }
+
+            try
+            {
+                if (words.Count == 1 && words[0] == "list")
+                {
+                    Host.List(Console.Out);
+                    return 0;
+                }
+                if (words.Count == 2 && words[0] == "show")
+                {
+                    Host.Show(words[1], Console.Out);
+                    return 0;
+                }
+                if (words.Count == 3 && words[0] == "export")
+                {
+                    Host.Export(words[1], words[2], Console.Out);
+                    return 0;
+                }
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("qdhost: " + e.Message);
+                return 1;
+            }
+
+            Console.Error.WriteLine("usage: qdhost list | show FILE [--platform NAME] | export FILE OUTDIR [--platform NAME]");
+            return 2;
+        }
+    }
+}

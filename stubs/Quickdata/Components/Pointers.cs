@@ -1,0 +1,71 @@
+// Stand-in for the Quickdata editor framework (the host that loads these plug-ins); not the real
+// framework. Pointers to single items, in other data files or within a record.
+using System;
+using System.Linq;
+using Quickdata.Serialize;
+
+namespace Quickdata.Components
+{
+    /// <summary>
+    /// Points at an item of another data file. Its value is a locator (see Locator): the file,
+    /// relative to the workspace root or full, then the steps to the item.
+    /// </summary>
+    public class PointerQDItem : ValueQDItem<string>
+    {
+        public PointerQDItem(Type targetType)
+        {
+            TargetType = targetType;
+            DefaultValue = "";
+        }
+
+        /// <summary>The record type the editor offers items of.</summary>
+        public Type TargetType { get; private set; }
+
+        /// <summary>The files the editor's browser offers items from.</summary>
+        public string[] FilesToBrowse { get; set; }
+
+        /// <summary>The item the locator leads to, or null when it leads nowhere.</summary>
+        public virtual QDComponent GetReferencedComponent()
+        {
+            string[] steps = Steps();
+            if (steps.Length == 0)
+            {
+                return null;
+            }
+            return Locator.Resolve(DataFile.TryLoad(global::RootPath.GetFullPath(steps[0])), steps.Skip(1));
+        }
+
+        public object GetSurrogateData()
+        {
+            return GetReferencedComponent();
+        }
+
+        internal string[] Steps()
+        {
+            string locator = GetProgrammaticValue();
+            return string.IsNullOrEmpty(locator) ? new string[0] : locator.Split(new[] { Locator.Separator }, StringSplitOptions.None);
+        }
+
+        protected override string Parse(string text)
+        {
+            return text;
+        }
+    }
+
+    /// <summary>Points at an item within Root; its locator holds only the steps from Root.</summary>
+    public class LocalPointerQDItem : PointerQDItem
+    {
+        public LocalPointerQDItem(Type targetType)
+            : base(targetType)
+        {
+        }
+
+        public IQDContainer Root { get; set; }
+
+        public override QDComponent GetReferencedComponent()
+        {
+            string[] steps = Steps();
+            return steps.Length == 0 ? null : Locator.Resolve(Root as QDComponent, steps);
+        }
+    }
+}

@@ -1,0 +1,329 @@
+// Stand-in for the Quickdata editor framework (the host that loads these plug-ins); not the real
+// framework. The items that hold one value: numbers, flags, text, enums, colours.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Xml.Linq;
+
+namespace Quickdata.Components
+{
+    /// <summary>An item holding one value; the default stands while no value is set.</summary>
+    public abstract class ValueQDItem<T> : QDComponent
+    {
+        T m_value;
+        bool m_isSet;
+
+        public T DefaultValue { get; set; }
+
+        /// <summary>True once a value has been set, by the data file, an edit or the code.</summary>
+        public bool IsSet
+        {
+            get { return m_isSet; }
+        }
+
+        public T GetProgrammaticValue()
+        {
+            return m_isSet ? m_value : DefaultValue;
+        }
+
+        public void SetProgrammaticValue(T value)
+        {
+            m_value = value;
+            m_isSet = true;
+        }
+
+        public override string GetValue()
+        {
+            return Format(GetProgrammaticValue());
+        }
+
+        public override void SetValue(string value, object context)
+        {
+            SetProgrammaticValue(Parse(value));
+            RaiseValueChanged();
+        }
+
+        public override void ResetValue(object context)
+        {
+            m_value = default(T);
+            m_isSet = false;
+            RaiseValueChanged();
+        }
+
+        protected abstract T Parse(string text);
+
+        protected virtual string Format(T value)
+        {
+            return value == null ? "" : value.ToString();
+        }
+
+        internal override void CopyValueFrom(QDComponent source)
+        {
+            ValueQDItem<T> other = (ValueQDItem<T>)source;
+            m_value = other.m_value;
+            m_isSet = other.m_isSet;
+        }
+
+        internal override void ReadXml(XElement element, List<string> problems)
+        {
+            try
+            {
+                SetValue(element.Value.Trim(), null);
+            }
+            catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
+            {
+                problems.Add(Problem(this, element, e.Message));
+            }
+        }
+    }
+
+    public class FloatQDItem : ValueQDItem<double>
+    {
+        public double MinValue { get; set; }
+        public double MaxValue { get; set; }
+
+        protected override double Parse(string text)
+        {
+            return double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture);
+        }
+
+        protected override string Format(double value)
+        {
+            return value.ToString("0.#######", CultureInfo.InvariantCulture);
+        }
+    }
+
+    public class IntQDItem : ValueQDItem<long>
+    {
+        /// <summary>The width and sign the value is exported with.</summary>
+        public enum IntegerType
+        {
+            INT32,
+            Integer32,
+            SignedInt32,
+            UINT16,
+            LONG,
+        }
+
+        public IntegerType IntegralType { get; set; }
+        public long MinValue { get; set; }
+        public long MaxValue { get; set; }
+
+        protected override long Parse(string text)
+        {
+            return long.Parse(text, NumberStyles.Integer, CultureInfo.InvariantCulture);
+        }
+
+        protected override string Format(long value)
+        {
+            return value.ToString(CultureInfo.InvariantCulture);
+        }
+    }
+
+    public class BoolQDItem : ValueQDItem<bool>
+    {
+        /// <summary>The default as text, "True" or "False".</summary>
+        public new string DefaultValue
+        {
+            get { return Format(base.DefaultValue); }
+            set { base.DefaultValue = Parse(value); }
+        }
+
+        public bool DefaultValueBool
+        {
+            get { return base.DefaultValue; }
+            set { base.DefaultValue = value; }
+        }
+
+        protected override bool Parse(string text)
+        {
+            return bool.Parse(text.Trim());
+        }
+
+        protected override string Format(bool value)
+        {
+            return value ? "True" : "False";
+        }
+    }
+
+    public class StringQDItem : ValueQDItem<string>
+    {
+        /// <summary>How the game reads the text: as written, hashed, as a name, and so on.</summary>
+        public enum ExportAs
+        {
+            String,
+            PString,
+            Name,
+            ExportAsName,
+            FileName,
+            TypeDependent,
+            DCase,
+            FourCC,
+            U32,
+            U64,
+            Hashcode,
+            StringAndHashcode,
+            HASHED_TEXT_REFERENCE,
+            CRCString,
+            PSYNC_CRC32,
+            AttachmentHash,
+            KEY_STRING,
+            STRINGKEY,
+            STRINGHASH,
+            StringId,
+        }
+
+        public StringQDItem()
+        {
+            DefaultValue = "";
+        }
+
+        public ExportAs ExportType { get; set; }
+
+        public string GetExportValue()
+        {
+            return GetProgrammaticValue();
+        }
+
+        protected override string Parse(string text)
+        {
+            return text;
+        }
+    }
+
+    /// <summary>Text in the designer's language.</summary>
+    public class LocalizedStringQDItem : StringQDItem
+    {
+    }
+
+    /// <summary>A curve, kept as the text of its keys.</summary>
+    public class CurveQDItem : StringQDItem
+    {
+    }
+
+    /// <summary>
+    /// Text chosen from a list that the plug-in builds; before a change the plug-in may refuse the
+    /// proposed value, which it reads from the item.
+    /// </summary>
+    public class StringDropdownQDItem : StringQDItem
+    {
+        public event BuildStringArrayDelegate StringListBuilder;
+        public event EditableQDItemValueChangingEventHandler ValueChanging;
+
+        /// <summary>The choices the dropdown offers.</summary>
+        public string[] GetChoices()
+        {
+            BuildStringArrayDelegate builder = StringListBuilder;
+            return builder == null ? new string[0] : builder();
+        }
+
+        /// <summary>Throws ArgumentException with the plug-in's message when it refuses the value.</summary>
+        public override void SetValue(string value, object context)
+        {
+            EditableQDItemValueChangingEventHandler changing = ValueChanging;
+            if (changing != null)
+            {
+                QDComponent before = (QDComponent)MemberwiseClone();
+                SetProgrammaticValue(value);
+                EditableQDItemValueChangingEventArgs e = new EditableQDItemValueChangingEventArgs();
+                changing(this, e);
+                if (e.Cancelled)
+                {
+                    CopyValueFrom(before);
+                    throw new ArgumentException(e.CancelMessage);
+                }
+            }
+            base.SetValue(value, context);
+        }
+
+        internal override void AfterMemberwiseClone()
+        {
+            StringListBuilder = null;
+            ValueChanging = null;
+        }
+    }
+
+    /// <summary>A member, or for a flags enum a set of members, of a compiled enum.</summary>
+    public class EnumQDItem : ValueQDItem<string>
+    {
+        public EnumQDItem(Type enumType)
+        {
+            EnumType = enumType;
+            string[] names = Enum.GetNames(enumType);
+            DefaultValue = names.Length > 0 ? names[0] : "";
+        }
+
+        public Type EnumType { get; private set; }
+
+        /// <summary>The member names, each followed by its description when it has one.</summary>
+        public string[] GetChoices()
+        {
+            List<string> choices = new List<string>();
+            foreach (string name in Enum.GetNames(EnumType))
+            {
+                FieldInfo field = EnumType.GetField(name);
+                DescriptionAttribute description = (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
+                choices.Add(description == null ? name : name + " (" + description.Description + ")");
+            }
+            return choices.ToArray();
+        }
+
+        protected override string Parse(string text)
+        {
+            return text;
+        }
+    }
+
+    /// <summary>A colour, red, green, blue and alpha from 0 to 1.</summary>
+    public class ColorQDItem : RecordQDItem
+    {
+        FloatQDItem r = new FloatQDItem();
+        FloatQDItem g = new FloatQDItem();
+        FloatQDItem b = new FloatQDItem();
+        FloatQDItem a = new FloatQDItem();
+
+        public void SetDefaultValue(float red, float green, float blue, float alpha)
+        {
+            r.DefaultValue = red;
+            g.DefaultValue = green;
+            b.DefaultValue = blue;
+            a.DefaultValue = alpha;
+        }
+    }
+
+    /// <summary>A button in the editor; the editor raises ExecuteButtonPressed when it is pressed.</summary>
+    public class ExecuteButton : QDComponent
+    {
+        public ExecuteButton()
+        {
+            Serialize = false;
+            Export = false;
+        }
+
+        public event EventHandler ExecuteButtonPressed;
+
+        /// <summary>What the editor does when the designer presses the button.</summary>
+        public void Press()
+        {
+            EventHandler pressed = ExecuteButtonPressed;
+            if (pressed != null)
+            {
+                pressed(this, EventArgs.Empty);
+            }
+        }
+
+        internal override void AfterMemberwiseClone()
+        {
+            ExecuteButtonPressed = null;
+        }
+
+        internal override void CopyValueFrom(QDComponent source)
+        {
+        }
+
+        internal override void ReadXml(XElement element, List<string> problems)
+        {
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System.Linq;
+using QdHost;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace QdTests
+{
+    public class DiscoveryTests
+    {
+        static FileType Find(string className)
+        {
+            return Host.Discover().Single(t => t.Class.Name == className);
+        }
+
+        [Fact]
+        public void ListsEveryProjectClassWithEachAttributeFormMapped()
+        {
+            // 3 arguments: name, extension, filter.
+            FileType compound = Find("CompoundAppearanceData");
+            Assert.Equal(new[] { "CompoundAppearanceData", null, ".qcad", "Compound Appearance Data(*.qcad)|*.qcad" },
+                new[] { compound.Project.Name, compound.Project.Group, compound.Project.Extension, compound.Project.Filter });
+
+            // 4 arguments: name, group, extension, filter; an internal class.
+            FileType vehicle = Find("HavokVehicleData");
+            Assert.False(vehicle.Class.IsPublic);
+            Assert.Equal(new[] { "Havok Vehicle Data", "Physics", ".qhv" }, new[] { vehicle.Project.Name, vehicle.Project.Group, vehicle.Project.Extension });
+
+            // 5 arguments, the last null.
+            FileType mappings = Find("InputMappings");
+            Assert.Equal(new[] { "Input Mappings", "Controls", ".qd", "Input Mappings (*.qd)|*.qd" },
+                new[] { mappings.Project.Name, mappings.Project.Group, mappings.Project.Extension, mappings.Project.Filter });
+        }
+    }
+}
