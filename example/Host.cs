@@ -25,7 +25,7 @@ namespace QdHost
     public static class Host
     {
         /// <summary>The plug-in assemblies, by name.</summary>
-        public static readonly string[] Plugins = { "sharedqdlib" };
+        public static readonly string[] Plugins = { "sharedqdlib", "classlib" };
 
         public static IEnumerable<Assembly> LoadPlugins()
         {

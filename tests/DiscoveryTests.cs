@@ -30,6 +30,16 @@ namespace QdTests
             FileType mappings = Find("InputMappings");
             Assert.Equal(new[] { "Input Mappings", "Controls", ".qd", "Input Mappings (*.qd)|*.qd" },
                 new[] { mappings.Project.Name, mappings.Project.Group, mappings.Project.Extension, mappings.Project.Filter });
+
+            // 4 arguments, the last null: name, extension, filter ...
+            FileType npc = Find("NPCSpawnData");
+            Assert.Equal(new[] { "NPCSpawnData", null, ".qd", "NPC (*.qd)|*.qd" },
+                new[] { npc.Project.Name, npc.Project.Group, npc.Project.Extension, npc.Project.Filter });
+
+            // ... or name, group, filter, the extension taken from the filter.
+            FileType character = Find("CharacterModelData");
+            Assert.Equal(new[] { "Bro Character Data", "Characters", ".qd", "Bro Characters Quickdata (*.qd)|*.qd" },
+                new[] { character.Project.Name, character.Project.Group, character.Project.Extension, character.Project.Filter });
         }
     }
 }

@@ -2,6 +2,7 @@ using Quickdata;
 using Quickdata.Components;
 using Quickdata.Components.ResourceReferences;
 using Quickdata.Engine;
+using Quickdata.Export;
 
 namespace classlib
 {

@@ -64,7 +64,7 @@ namespace classlib
             // Not used below; the symbol list is built from SwfName and TableFileName.
             string swfInfoFileName = this.SwfInfoFileName;
             Dictionary<uint, string> newItems = new Dictionary<uint, string>();
-            foreach (String symbol in UIAudioTable.BuildSwfInfoNameList(null, SwfName, this.TableFileName, "@name"))
+            foreach (String symbol in UIAudioTable.BuildSwfInfoNameList((string[])null, SwfName, this.TableFileName, "@name"))
             {
                 // Keyed by case-insensitive checksum, so symbols differing only in case collapse
                 // to one entry and the last one wins.
