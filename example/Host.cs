@@ -80,6 +80,12 @@ namespace QdHost
         {
             foreach (QDComponent item in container.Children)
             {
+                if (item.GetPath() == container.GetPath())
+                {
+                    // The object chosen for a choice of type stands in its place.
+                    ShowItems(item, output);
+                    continue;
+                }
                 string line = item.GetPath() + " = " + Value(item);
                 if (!item.Editable)
                 {
@@ -105,7 +111,7 @@ namespace QdHost
             PropertyInfo isSet = item.GetType().GetProperty("IsSet");
             if (isSet != null && !(bool)isSet.GetValue(item))
             {
-                value += " (default)";
+                value += value.Length == 0 ? "(default)" : " (default)";
             }
             VectorQDItem rows = item as VectorQDItem;
             if (rows != null)

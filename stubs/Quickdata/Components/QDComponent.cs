@@ -219,6 +219,18 @@ namespace Quickdata.Components
         {
         }
 
+        /// <summary>Takes the settings and the value of an item of the same type.</summary>
+        internal void CopyFrom(QDComponent source)
+        {
+            Description = source.Description;
+            Editable = source.Editable;
+            Serialize = source.Serialize;
+            Export = source.Export;
+            IncludeInDataset = source.IncludeInDataset;
+            DerivedTypesOnly = source.DerivedTypesOnly;
+            CopyValueFrom(source);
+        }
+
         /// <summary>Takes the value of an item of the same type.</summary>
         internal abstract void CopyValueFrom(QDComponent source);
 

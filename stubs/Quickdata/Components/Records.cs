@@ -120,7 +120,7 @@ namespace Quickdata.Components
                 return base.Clone();
             }
             RecordQDItem copy = (RecordQDItem)constructor.Invoke(null);
-            copy.CopyValueFrom(this);
+            copy.CopyFrom(this);
             return copy;
         }
 
@@ -144,7 +144,7 @@ namespace Quickdata.Components
             List<QDComponent> theirs = source.Children.ToList();
             for (int i = 0; i < mine.Count && i < theirs.Count; i++)
             {
-                mine[i].CopyValueFrom(theirs[i]);
+                mine[i].CopyFrom(theirs[i]);
             }
         }
 
@@ -236,7 +236,7 @@ namespace Quickdata.Components
             Choose(other.m_chosen == null ? null : other.m_chosen.ItemName);
             if (m_chosen != null)
             {
-                m_chosen.CopyValueFrom(other.m_chosen);
+                m_chosen.CopyFrom(other.m_chosen);
             }
         }
 

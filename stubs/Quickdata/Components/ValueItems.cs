@@ -88,9 +88,11 @@ namespace Quickdata.Components
             return double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture);
         }
 
+        /// <summary>A value that came from a float shows as that float.</summary>
         protected override string Format(double value)
         {
-            return value.ToString("0.#######", CultureInfo.InvariantCulture);
+            float single = (float)value;
+            return single == value ? single.ToString(CultureInfo.InvariantCulture) : value.ToString("R", CultureInfo.InvariantCulture);
         }
     }
 
