@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using QdHost;
 using Quickdata.Components;
+using Quickdata.Export;
 using Quickdata.Serialize;
 
 namespace QdTests
@@ -33,6 +34,23 @@ namespace QdTests
             StringWriter output = new StringWriter();
             Host.Show(FileOf(relative), output);
             return output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        /// <summary>Exports the file as qdhost export does, into a fresh folder.</summary>
+        protected static ExportBuilder Export(string relative)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "qdtests-export");
+            if (Directory.Exists(folder))
+            {
+                Directory.Delete(folder, true);
+            }
+            return Host.Export(FileOf(relative), folder, TextWriter.Null);
+        }
+
+        /// <summary>The export's warnings and errors as qdhost prints them.</summary>
+        protected static string[] Messages(ExportBuilder export)
+        {
+            return export.Messages.Select(m => m.ToString()).ToArray();
         }
 
         /// <summary>The item at that path in the record opened from the file.</summary>

@@ -95,18 +95,18 @@ namespace classlib
 			// forbiddenChasis.
 			uint mandatoryChasis = forbiddenChasis;
 			
-			// The unlock-key check sits inside the loop, so it runs once per alternate part and
-			// never runs when the table is empty.
+			// The unlock-key check runs once per export, whether or not the part has alternates.
+			if (!string.IsNullOrEmpty(UnlockKey.FullFileName))
+			{
+				builder.AddFileDependency(UnlockKey.FullFileName);
+				if (!(UnlockKey.GetQDResource() as CraftPartKey).ContainsKey(GetLocation().Filename))
+				{
+					builder.SendExportWarning(this, new QDEventArgs("\"" + UnlockKey.FullFileName + "\" is missing reference to \"" + GetLocation().Filename + "\"", GetLocation(), QDEventArgs.EventKind.WARNING));
+				}
+			}
+
 			foreach (CraftPartChasisSwap item in AlternateParts)
 			{
-				if (!string.IsNullOrEmpty(UnlockKey.FullFileName))
-				{
-					builder.AddFileDependency(UnlockKey.FullFileName);
-					if (!(UnlockKey.GetQDResource() as CraftPartKey).ContainsKey(GetLocation().Filename))
-					{
-						builder.SendExportWarning(this, new QDEventArgs("\"" + UnlockKey.FullFileName + "\" is missing reference to \"" + GetLocation().Filename + "\"", GetLocation(), QDEventArgs.EventKind.WARNING));
-					}
-				}
 				item.ValidateType(builder, this);
 				
 				// Example: if the mask is 0b0110 and an alternate's chassis is 0b0001, the AND is

@@ -40,6 +40,22 @@ namespace Quickdata.Components
             return GetReferencedComponent();
         }
 
+        /// <summary>The locator, its file relative to the workspace root, marked when it leads nowhere.</summary>
+        internal override string ExportText
+        {
+            get
+            {
+                string[] steps = Steps();
+                if (steps.Length == 0)
+                {
+                    return "";
+                }
+                string root = new RootPath(Environment.GetEnvironmentVariable("EORPROJ")).GetRelativePath(steps[0]);
+                string locator = string.Join(Locator.Separator, new[] { root }.Concat(steps.Skip(1)));
+                return GetReferencedComponent() == null ? locator + " (unresolved)" : locator;
+            }
+        }
+
         internal string[] Steps()
         {
             string locator = GetProgrammaticValue();
