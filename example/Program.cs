@@ -42,7 +42,7 @@ namespace QdHost
             }
             catch (Exception e)
             {
-                Console.Error.WriteLine("qdhost: " + e.Message);
+                Console.Error.WriteLine("qdhost: " + e.GetType().Name + ": " + e.Message);
                 return 1;
             }
 

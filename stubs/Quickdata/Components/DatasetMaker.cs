@@ -56,7 +56,7 @@ namespace Quickdata.Components
         }
 
         /// <summary>The set resources' paths, relative to the workspace root.</summary>
-        public IEnumerable<string> ResourcePaths
+        internal IEnumerable<string> ResourcePaths
         {
             get
             {

@@ -17,7 +17,7 @@ namespace Quickdata.Components
     public class EnumFromFileQDItem : ValueQDItem<string>
     {
         /// <summary>The folder under the workspace root that holds the files named bare.</summary>
-        public const string EnumerationsFolder = @"data\contra\enumerations";
+        internal const string EnumerationsFolder = @"data\contra\enumerations";
 
         /// <summary>A plug-in that explains names whose meaning depends on the record.</summary>
         public interface RunTimeComment

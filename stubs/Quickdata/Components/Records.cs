@@ -178,7 +178,7 @@ namespace Quickdata.Components
         }
 
         /// <summary>Every field, chosen or not.</summary>
-        public IEnumerable<QDComponent> Members
+        internal IEnumerable<QDComponent> Members
         {
             get { return base.Children; }
         }
@@ -194,7 +194,7 @@ namespace Quickdata.Components
         }
 
         /// <summary>Chooses the field of that name, as the designer does; null clears the choice.</summary>
-        public void Choose(string memberName)
+        internal void Choose(string memberName)
         {
             QDComponent member = memberName == null ? null : Members.FirstOrDefault(m => m.ItemName == memberName);
             if (memberName != null && member == null)
@@ -288,7 +288,7 @@ namespace Quickdata.Components
         }
 
         /// <summary>Chooses the type, as the designer does, with a new object of it; null clears it.</summary>
-        public void SetSurrogateType(Type type)
+        internal void SetSurrogateType(Type type)
         {
             if (type != null && (!BaseType.IsAssignableFrom(type) || (DerivedTypesOnly && type == BaseType)))
             {
