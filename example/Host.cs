@@ -191,7 +191,7 @@ namespace QdHost
         /// <summary>A path, or text starting with one, relative to the workspace root.</summary>
         static string Relative(string path)
         {
-            return path == null ? "(no file)" : new RootPath(Environment.GetEnvironmentVariable("EORPROJ")).GetRelativePath(path);
+            return path == null ? "(no file)" : RootPath.Current.GetRelativePath(path);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace Quickdata
 
         public override string ToString()
         {
-            string file = Filename == null ? "(unsaved)" : new RootPath(Environment.GetEnvironmentVariable("EORPROJ")).GetRelativePath(Filename);
+            string file = Filename == null ? "(unsaved)" : RootPath.Current.GetRelativePath(Filename);
             return string.IsNullOrEmpty(Path) ? file : file + "#" + Path;
         }
     }

@@ -31,10 +31,16 @@ public class RootPath
         return full;
     }
 
-    /// <summary>The full path of a path relative to the workspace root named by EORPROJ.</summary>
+    /// <summary>The workspace root, the folder EORPROJ names.</summary>
+    public static RootPath Current
+    {
+        get { return new RootPath(Environment.GetEnvironmentVariable("EORPROJ")); }
+    }
+
+    /// <summary>The full path of a path relative to the workspace root.</summary>
     public static string GetFullPath(string path)
     {
-        return new RootPath(Environment.GetEnvironmentVariable("EORPROJ")).MakeFull(path);
+        return Current.MakeFull(path);
     }
 
     internal string MakeFull(string path)

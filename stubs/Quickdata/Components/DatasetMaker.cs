@@ -1,6 +1,5 @@
 // Stand-in for the Quickdata editor framework (the host that loads these plug-ins); not the real
 // framework. Datasets: the lists of resources the game's build packs together.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -60,7 +59,7 @@ namespace Quickdata.Components
         {
             get
             {
-                RootPath root = new RootPath(Environment.GetEnvironmentVariable("EORPROJ"));
+                RootPath root = RootPath.Current;
                 return m_resources.Select(r => r.FullFileName).Where(f => f.Length > 0).Select(f => root.GetRelativePath(f).Replace('/', '\\'));
             }
         }

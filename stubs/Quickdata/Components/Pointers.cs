@@ -50,7 +50,7 @@ namespace Quickdata.Components
                 {
                     return "";
                 }
-                string root = new RootPath(Environment.GetEnvironmentVariable("EORPROJ")).GetRelativePath(steps[0]);
+                string root = RootPath.Current.GetRelativePath(steps[0]);
                 string locator = string.Join(Locator.Separator, new[] { root }.Concat(steps.Skip(1)));
                 return GetReferencedComponent() == null ? locator + " (unresolved)" : locator;
             }

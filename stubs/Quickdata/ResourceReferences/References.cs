@@ -41,7 +41,7 @@ namespace Quickdata.Components.ResourceReferences
 
         internal override string ExportText
         {
-            get { return new RootPath(Environment.GetEnvironmentVariable("EORPROJ")).GetRelativePath(FullFileName); }
+            get { return RootPath.Current.GetRelativePath(FullFileName); }
         }
 
         protected override string Parse(string text)
