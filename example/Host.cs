@@ -78,15 +78,17 @@ namespace QdHost
 
         static void ShowItems(QDComponent container, TextWriter output)
         {
+            string containerPath = container.GetPath();
             foreach (QDComponent item in container.Children)
             {
-                if (item.GetPath() == container.GetPath())
+                string path = item.GetPath();
+                if (path == containerPath)
                 {
                     // The object chosen for a choice of type stands in its place.
                     ShowItems(item, output);
                     continue;
                 }
-                string line = item.GetPath() + " = " + Value(item);
+                string line = path + " = " + Value(item);
                 if (!item.Editable)
                 {
                     line += " [read-only]";
@@ -106,23 +108,23 @@ namespace QdHost
 
         static string Value(QDComponent item)
         {
+            VectorQDItem rows = item as VectorQDItem;
+            if (rows != null)
+            {
+                return "(" + rows.Count + " rows)";
+            }
+            if (item is RecordQDItem && !(item is UnionQDItem))
+            {
+                EditableQDItemProperties properties;
+                item.GetProperties(out properties, null);
+                return "{" + item.GetType().Name + "} " + item.GetValue() + " weak=" + properties.WeakValue;
+            }
             ResReferenceQDItem reference = item as ResReferenceQDItem;
             string value = reference != null ? Relative(reference.FullFileName) : item.GetValue();
             PropertyInfo isSet = item.GetType().GetProperty("IsSet");
             if (isSet != null && !(bool)isSet.GetValue(item))
             {
                 value += value.Length == 0 ? "(default)" : " (default)";
-            }
-            VectorQDItem rows = item as VectorQDItem;
-            if (rows != null)
-            {
-                value = "(" + rows.Count + " rows)";
-            }
-            if (item is RecordQDItem && !(item is UnionQDItem))
-            {
-                EditableQDItemProperties properties;
-                item.GetProperties(out properties, null);
-                value = "{" + item.GetType().Name + "} " + item.GetValue() + " weak=" + properties.WeakValue;
             }
             return value;
         }
@@ -132,10 +134,11 @@ namespace QdHost
             EnumFromFileQDItem fromFile = item as EnumFromFileQDItem;
             if (fromFile != null)
             {
-                yield return "choices: " + string.Join(", ", fromFile.GetNames()) + " (" + Relative(fromFile.FileName) + ")";
+                string[] names = fromFile.GetNames();
+                yield return "choices: " + string.Join(", ", names) + " (" + Relative(fromFile.FileName) + ")";
                 if (fromFile.DynamicCommnents != null)
                 {
-                    foreach (string name in fromFile.GetNames())
+                    foreach (string name in names)
                     {
                         string comment = "";
                         if (fromFile.DynamicCommnents.GenerateRunTimeComment(name, ref comment))

@@ -95,16 +95,18 @@ namespace Quickdata.Components
             List<QDComponent> rows = m_rows;
             ChildTemplate = (QDComponent)ChildTemplate.Clone();
             m_rows = new List<QDComponent>();
-            foreach (QDComponent row in rows)
-            {
-                ProgrammaticAdd((QDComponent)row.Clone());
-            }
+            AddCopies(rows);
         }
 
         internal override void CopyValueFrom(QDComponent source)
         {
             ProgrammaticRemoveAll();
-            foreach (QDComponent row in ((VectorQDItem)source).m_rows)
+            AddCopies(((VectorQDItem)source).m_rows);
+        }
+
+        void AddCopies(IEnumerable<QDComponent> rows)
+        {
+            foreach (QDComponent row in rows)
             {
                 ProgrammaticAdd((QDComponent)row.Clone());
             }
