@@ -18,9 +18,16 @@ namespace QdHost
         public Type Class;
     }
 
+    /// <summary>What the designer does to an open record: types Value into the item at Path, or, with no Value, presses the button there.</summary>
+    public class Edit
+    {
+        public string Path;
+        public string Value;
+    }
+
     /// <summary>
-    /// The editor's part: loads the plug-ins, lists their file types, opens a data file and shows
-    /// its items, and exports it.
+    /// The editor's part: loads the plug-ins, lists their file types, opens a data file, edits and
+    /// shows its items, and exports it.
     /// </summary>
     public static class Host
     {
@@ -67,13 +74,73 @@ namespace QdHost
             return DataFile.Load(Path.GetFullPath(file));
         }
 
-        /// <summary>Prints each item of the file: path, value, read-only mark, description and choices.</summary>
-        public static void Show(string file, TextWriter output)
+        /// <summary>
+        /// Makes the edits in order, then prints each item of the file: path, value, read-only mark,
+        /// description and choices.
+        /// </summary>
+        public static void Show(string file, TextWriter output, params Edit[] edits)
         {
             QDComponent root = Open(file);
+            EventHandler changed = (sender, e) => output.WriteLine("changed: " + sender.GetType().Name + " told the editor that its record changed");
+            Workspace.RecordChanged += changed;
+            try
+            {
+                foreach (Edit edit in edits)
+                {
+                    Apply(root, edit, output);
+                }
+            }
+            finally
+            {
+                Workspace.RecordChanged -= changed;
+            }
             output.WriteLine(root.GetType().Name + " " + Relative(Workspace.GetFilenameForRootItem(root)));
             ShowItems(root, output);
             WriteProblems(output);
+        }
+
+        /// <summary>Makes the edit as the editor does; a refusal is printed and the old value stays.</summary>
+        public static void Apply(QDComponent root, Edit edit, TextWriter output)
+        {
+            QDComponent item = Find(root, edit.Path);
+            if (edit.Value == null)
+            {
+                ExecuteButton button = item as ExecuteButton;
+                if (button == null)
+                {
+                    throw new ArgumentException(edit.Path + " is no button");
+                }
+                button.Press();
+                return;
+            }
+            try
+            {
+                item.SetValue(edit.Value, null);
+            }
+            catch (ArgumentException e)
+            {
+                output.WriteLine("refused: " + edit.Path + " = " + edit.Value + ": " + e.Message);
+            }
+        }
+
+        /// <summary>The item at that path (as show prints it) in the record.</summary>
+        public static QDComponent Find(QDComponent root, string path)
+        {
+            QDComponent found = FindIn(root, path);
+            if (found == null)
+            {
+                throw new KeyNotFoundException("no item " + path + " in " + root.GetType().Name);
+            }
+            return found;
+        }
+
+        static QDComponent FindIn(QDComponent item, string path)
+        {
+            if (item.GetPath() == path)
+            {
+                return item;
+            }
+            return item.Children.Select(child => FindIn(child, path)).FirstOrDefault(found => found != null);
         }
 
         static void ShowItems(QDComponent container, TextWriter output)

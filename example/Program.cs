@@ -6,15 +6,35 @@ namespace QdHost
 {
     /// <summary>
     /// qdhost list
-    /// qdhost show FILE [--platform NAME]
+    /// qdhost show FILE [--platform NAME] [--set PATH=VALUE]... [--press PATH]...
     /// qdhost export FILE OUTDIR [--platform NAME]
     /// The workspace root is the folder EORPROJ names.
     /// </summary>
     public static class Program
     {
+        [STAThread]
         public static int Main(string[] args)
         {
             List<string> words = new List<string>(args);
+            List<Edit> edits = new List<Edit>();
+            for (int i = 0; i + 1 < words.Count; )
+            {
+                if (words[i] == "--set" && words[i + 1].Contains("="))
+                {
+                    string[] parts = words[i + 1].Split(new[] { '=' }, 2);
+                    edits.Add(new Edit { Path = parts[0], Value = parts[1] });
+                }
+                else if (words[i] == "--press")
+                {
+                    edits.Add(new Edit { Path = words[i + 1] });
+                }
+                else
+                {
+                    i++;
+                    continue;
+                }
+                words.RemoveRange(i, 2);
+            }
             int platform = words.IndexOf("--platform");
             if (platform >= 0 && platform + 1 < words.Count)
             {
@@ -31,7 +51,7 @@ namespace QdHost
                 }
                 if (words.Count == 2 && words[0] == "show")
                 {
-                    Host.Show(words[1], Console.Out);
+                    Host.Show(words[1], Console.Out, edits.ToArray());
                     return 0;
                 }
                 if (words.Count == 3 && words[0] == "export")
@@ -46,7 +66,7 @@ namespace QdHost
                 return 1;
             }
 
-            Console.Error.WriteLine("usage: qdhost list | show FILE [--platform NAME] | export FILE OUTDIR [--platform NAME]");
+            Console.Error.WriteLine("usage: qdhost list | show FILE [--platform NAME] [--set PATH=VALUE]... [--press PATH]... | export FILE OUTDIR [--platform NAME]");
             return 2;
         }
     }

@@ -28,11 +28,11 @@ namespace QdTests
             return Path.Combine(Root, relative);
         }
 
-        /// <summary>The lines qdhost show prints for the file.</summary>
-        protected static string[] Show(string relative)
+        /// <summary>The lines qdhost show prints for the file, after the edits.</summary>
+        protected static string[] Show(string relative, params Edit[] edits)
         {
             StringWriter output = new StringWriter();
-            Host.Show(FileOf(relative), output);
+            Host.Show(FileOf(relative), output, edits);
             return output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
         }
 
@@ -56,16 +56,7 @@ namespace QdTests
         /// <summary>The item at that path in the record opened from the file.</summary>
         protected static T Item<T>(string relative, string path) where T : QDComponent
         {
-            return (T)Find(Host.Open(FileOf(relative)), path);
-        }
-
-        static QDComponent Find(QDComponent item, string path)
-        {
-            if (item.GetPath() == path)
-            {
-                return item;
-            }
-            return item.Children.Select(child => Find(child, path)).FirstOrDefault(found => found != null);
+            return (T)Host.Find(Host.Open(FileOf(relative)), path);
         }
     }
 }

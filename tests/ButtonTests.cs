@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using QdHost;
+using Quickdata.Components;
+using Quickdata.Serialize;
+using Xunit;
+
+namespace QdTests
+{
+    /// <summary>Buttons pressed as qdhost show --press does (job 7).</summary>
+    public class ButtonTests : WorkspaceTest
+    {
+        const string Theme = @"data\contra\qdata\craftpart\theme_desert.qd";
+
+        [Fact]
+        public void ImportPointsThePartsAtTheCsvsTextures()
+        {
+            // 33 values: Chassis gets Camo, nothing, Chrome; Barrel three times Camo; the rest are empty.
+            string csv = Path.Combine(Path.GetTempPath(), "qdtests-theme.csv");
+            File.WriteAllText(csv, "Camo, ,Chrome," + string.Join(",", Enumerable.Repeat("Camo", 3).Concat(Enumerable.Repeat("", 27))));
+            ChooseInFileDialog(csv);
+            string[] lines = Show(Theme, new Edit { Path = "Import" });
+
+            Assert.Equal("changed: CraftPartTextureTheme told the editor that its record changed", lines[0]);
+            Assert.Equal("Camo", Texture("Chassis.Custom1"));
+            Assert.Null(Texture("Chassis.Custom2"));
+            Assert.Equal("Chrome", Texture("Chassis.Custom3"));
+            Assert.Equal("Camo", Texture("Barrel.Custom1"));
+            // The file's Payload.Custom3 is cleared by its empty value.
+            Assert.Null(Texture("Payload.Custom3"));
+
+            // Any other count changes nothing.
+            DataFile.CloseAll();
+            File.WriteAllText(csv, string.Join(",", Enumerable.Repeat("Camo", 32)));
+            ChooseInFileDialog(csv);
+            lines = Show(Theme, new Edit { Path = "Import" });
+            Assert.DoesNotContain(lines, line => line.StartsWith("changed:"));
+            Assert.Equal("Chrome", Texture("Payload.Custom3"));
+            Assert.Null(Texture("Chassis.Custom1"));
+        }
+
+        [Fact]
+        public void RunMelWritesTheSwapSetsScriptAndRunsTheConverterWhenThere()
+        {
+            string branch = Path.Combine(Path.GetTempPath(), "qdtests-branch");
+            if (Directory.Exists(branch))
+            {
+                Directory.Delete(branch, true);
+            }
+            Directory.CreateDirectory(Path.Combine(branch, "bin", "Maya", "Scripts"));
+            Environment.SetEnvironmentVariable("EORBRANCH", branch);
+            Edit press = new Edit { Path = "AttributeFileSwap[0].RunMel" };
+
+            Show(@"effects\attribute_swapper.qd", press);
+            string mel = File.ReadAllText(Path.Combine(branch, "bin", "Maya", "Scripts", "TempMelScript.mel"));
+            Assert.Contains("string $mycrate[] = `eorSceneInformation -instanceNamesFromBaseFilename ( \"" + Root.Replace('\\', '/') + "/models/crate.mb\" )`;", mel);
+            Assert.Contains("\teorAttribute -name $name -attribute \"breakable\" -quickData \"" + Root + "/qdata/crate_break.qd\";", mel);
+            Assert.Contains("\teorAttribute -name $name -attribute \"mesh\" -model \"" + Root + "/models/crate_lod.mb\";", mel);
+            Assert.EndsWith("}\r\n\r\nfile -f -save -options \"v=0\" -type \"mayaAscii\";\r\n", mel);
+
+            // The converter, here a script that writes down its arguments, runs once it is there.
+            string converter = Path.Combine(branch, "bin", "PerformMELScriptOnMayaFile.exe");
+            string arguments = Path.Combine(branch, "arguments.txt");
+            File.WriteAllText(converter, "#!/bin/sh\nprintf '%s\\n' \"$@\" > '" + arguments + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + converter + "\"").WaitForExit();
+            Show(@"effects\attribute_swapper.qd", press);
+            Assert.Equal(Path.Combine(Root, "levels", "town_art.ma"), File.ReadAllLines(arguments)[0]);
+        }
+
+        /// <summary>The name of the global table's texture item that the theme's pointer leads to, or null.</summary>
+        static string Texture(string path)
+        {
+            QDComponent texture = Item<PointerQDItem>(Theme, path).GetReferencedComponent();
+            return texture == null ? null : Host.Find(texture, texture.GetPath() + ".Name").GetValue();
+        }
+
+        /// <summary>Answers the next file dialog with the file, as the designer does.</summary>
+        static void ChooseInFileDialog(string file)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault();
+                if (dialog != null)
+                {
+                    timer.Dispose();
+                    List<Control> controls = All(dialog).ToList();
+                    controls.OfType<ComboBox>().Single(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    controls.OfType<Button>().Single(button => button.Text == "Open").PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
+        }
+    }
+}
