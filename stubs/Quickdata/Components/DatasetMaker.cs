@@ -3,9 +3,13 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Quickdata.Components.ResourceReferences;
 using Quickdata.Export;
+
+// The tests read what a caller's dataset holds before anything writes it.
+[assembly: InternalsVisibleTo("QdTests")]
 
 namespace Quickdata.Components
 {
