@@ -44,7 +44,7 @@ namespace QdHost
 
             try
             {
-                if (words.Count == 1 && words[0] == "list")
+                if (edits.Count == 0 && words.Count == 1 && words[0] == "list")
                 {
                     Host.List(Console.Out);
                     return 0;
@@ -54,7 +54,7 @@ namespace QdHost
                     Host.Show(words[1], Console.Out, edits.ToArray());
                     return 0;
                 }
-                if (words.Count == 3 && words[0] == "export")
+                if (edits.Count == 0 && words.Count == 3 && words[0] == "export")
                 {
                     Host.Export(words[1], words[2], Console.Out);
                     return 0;
