@@ -18,11 +18,15 @@ namespace QdHost
         public Type Class;
     }
 
-    /// <summary>What the designer does to an open record: types Value into the item at Path, or, with no Value, presses the button there.</summary>
+    /// <summary>
+    /// What the designer does to an open record: types Value into the item at Path, or, with no
+    /// Value, presses the button there; or, with a Platform, switches the editor to that platform.
+    /// </summary>
     public class Edit
     {
         public string Path;
         public string Value;
+        public string Platform;
     }
 
     /// <summary>
@@ -99,9 +103,18 @@ namespace QdHost
             WriteProblems(output);
         }
 
-        /// <summary>Makes the edit as the editor does; a refusal is printed and the old value stays.</summary>
+        /// <summary>
+        /// Makes the edit as the editor does; a refusal (a read-only item, a number outside the
+        /// item's range, text that is no value of the item's type, or the plug-in's own) is printed
+        /// and the old value stays.
+        /// </summary>
         public static void Apply(QDComponent root, Edit edit, TextWriter output)
         {
+            if (edit.Platform != null)
+            {
+                Workspace.CurrentPlatform = edit.Platform;
+                return;
+            }
             QDComponent item = Find(root, edit.Path);
             if (edit.Value == null)
             {
@@ -115,12 +128,25 @@ namespace QdHost
             }
             try
             {
-                item.SetValue(edit.Value, null);
+                item.SetTypedValue(edit.Value);
             }
             catch (ArgumentException e)
             {
-                output.WriteLine("refused: " + edit.Path + " = " + edit.Value + ": " + e.Message);
+                Refuse(edit, e, output);
             }
+            catch (FormatException e)
+            {
+                Refuse(edit, e, output);
+            }
+            catch (OverflowException e)
+            {
+                Refuse(edit, e, output);
+            }
+        }
+
+        static void Refuse(Edit edit, Exception reason, TextWriter output)
+        {
+            output.WriteLine("refused: " + edit.Path + " = " + edit.Value + ": " + reason.Message);
         }
 
         /// <summary>The item at that path (as show prints it) in the record.</summary>

@@ -6,7 +6,7 @@ namespace QdHost
 {
     /// <summary>
     /// qdhost list
-    /// qdhost show FILE [--platform NAME] [--set PATH=VALUE]... [--press PATH]...
+    /// qdhost show FILE [--platform NAME] [--set PATH=VALUE | --press PATH | --switch-platform NAME]...
     /// qdhost export FILE OUTDIR [--platform NAME]
     /// The workspace root is the folder EORPROJ names.
     /// </summary>
@@ -27,6 +27,10 @@ namespace QdHost
                 else if (words[i] == "--press")
                 {
                     edits.Add(new Edit { Path = words[i + 1] });
+                }
+                else if (words[i] == "--switch-platform")
+                {
+                    edits.Add(new Edit { Platform = words[i + 1] });
                 }
                 else
                 {
@@ -66,7 +70,7 @@ namespace QdHost
                 return 1;
             }
 
-            Console.Error.WriteLine("usage: qdhost list | show FILE [--platform NAME] [--set PATH=VALUE]... [--press PATH]... | export FILE OUTDIR [--platform NAME]");
+            Console.Error.WriteLine("usage: qdhost list | show FILE [--platform NAME] [--set PATH=VALUE | --press PATH | --switch-platform NAME]... | export FILE OUTDIR [--platform NAME]");
             return 2;
         }
     }

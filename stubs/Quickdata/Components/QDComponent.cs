@@ -167,6 +167,19 @@ namespace Quickdata.Components
             throw new NotSupportedException(GetType().Name + " holds no value of its own");
         }
 
+        /// <summary>
+        /// Sets the value the designer typed, as the editor does: an item that is not editable
+        /// refuses it with ArgumentException.
+        /// </summary>
+        public virtual void SetTypedValue(string value)
+        {
+            if (!Editable)
+            {
+                throw new ArgumentException("the item is read-only");
+            }
+            SetValue(value, null);
+        }
+
         public virtual void ResetValue(object context)
         {
         }

@@ -44,6 +44,23 @@ namespace Quickdata.Components
             RaiseValueChanged();
         }
 
+        /// <summary>A value outside the range that the plug-in gave the item is refused too.</summary>
+        public override void SetTypedValue(string value)
+        {
+            string outOfRange = Editable ? OutOfRange(Parse(value)) : null;
+            if (outOfRange != null)
+            {
+                throw new ArgumentException(outOfRange);
+            }
+            base.SetTypedValue(value);
+        }
+
+        /// <summary>Why the value lies outside the item's range; null when it lies inside.</summary>
+        protected virtual string OutOfRange(T value)
+        {
+            return null;
+        }
+
         public override void ResetValue(object context)
         {
             m_value = default(T);
@@ -80,8 +97,22 @@ namespace Quickdata.Components
 
     public class FloatQDItem : ValueQDItem<double>
     {
+        /// <summary>No range until the plug-in sets one.</summary>
+        public FloatQDItem()
+        {
+            MinValue = double.MinValue;
+            MaxValue = double.MaxValue;
+        }
+
         public double MinValue { get; set; }
         public double MaxValue { get; set; }
+
+        /// <summary>Compared as floats: the plug-ins give bounds such as 0.1f, and 0.1 lies inside them.</summary>
+        protected override string OutOfRange(double value)
+        {
+            float single = (float)value;
+            return single < (float)MinValue ? "the least value is " + Format(MinValue) : single > (float)MaxValue ? "the greatest value is " + Format(MaxValue) : null;
+        }
 
         protected override double Parse(string text)
         {
@@ -108,9 +139,21 @@ namespace Quickdata.Components
             LONG,
         }
 
+        /// <summary>No range until the plug-in sets one.</summary>
+        public IntQDItem()
+        {
+            MinValue = long.MinValue;
+            MaxValue = long.MaxValue;
+        }
+
         public IntegerType IntegralType { get; set; }
         public long MinValue { get; set; }
         public long MaxValue { get; set; }
+
+        protected override string OutOfRange(long value)
+        {
+            return value < MinValue ? "the least value is " + Format(MinValue) : value > MaxValue ? "the greatest value is " + Format(MaxValue) : null;
+        }
 
         protected override long Parse(string text)
         {
