@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using Quickdata;
 using Quickdata.Components;
@@ -40,7 +39,12 @@ namespace QdHost
 
         public static IEnumerable<Assembly> LoadPlugins()
         {
-            return Plugins.Select(name => Assembly.Load(name)).ToList();
+            List<Assembly> plugins = new List<Assembly>();
+            foreach (string name in Plugins)
+            {
+                plugins.Add(Assembly.Load(name));
+            }
+            return plugins;
         }
 
         /// <summary>Every [Project] class of the plug-ins, internal ones too.</summary>
@@ -58,7 +62,16 @@ namespace QdHost
                     }
                 }
             }
-            return types.OrderBy(t => t.Project.Group ?? "").ThenBy(t => t.Project.Name).ThenBy(t => t.Class.FullName).ToList();
+            types.Sort(delegate (FileType a, FileType b)
+            {
+                int order = string.Compare(a.Project.Group ?? "", b.Project.Group ?? "");
+                if (order == 0)
+                {
+                    order = string.Compare(a.Project.Name, b.Project.Name);
+                }
+                return order != 0 ? order : string.Compare(a.Class.FullName, b.Class.FullName);
+            });
+            return types;
         }
 
         public static void List(TextWriter output)
@@ -85,7 +98,10 @@ namespace QdHost
         public static void Show(string file, TextWriter output, params Edit[] edits)
         {
             QDComponent root = Open(file);
-            EventHandler changed = (sender, e) => output.WriteLine("changed: " + sender.GetType().Name + " told the editor that its record changed");
+            EventHandler changed = delegate (object sender, EventArgs e)
+            {
+                output.WriteLine("changed: " + sender.GetType().Name + " told the editor that its record changed");
+            };
             Workspace.RecordChanged += changed;
             try
             {
@@ -166,7 +182,15 @@ namespace QdHost
             {
                 return item;
             }
-            return item.Children.Select(child => FindIn(child, path)).FirstOrDefault(found => found != null);
+            foreach (QDComponent child in item.Children)
+            {
+                QDComponent found = FindIn(child, path);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
         }
 
         static void ShowItems(QDComponent container, TextWriter output)
@@ -263,15 +287,27 @@ namespace QdHost
             List<string> lines = new List<string>();
             lines.Add("export of " + root.GetType().Name + " " + Relative(Workspace.GetFilenameForRootItem(root)));
             lines.AddRange(builder.Written);
-            lines.AddRange(builder.Messages.Select(m => m.ToString()));
-            lines.AddRange(builder.FileDependencies.Select(d => "dependency: " + Relative(d)));
+            foreach (QDEventArgs message in builder.Messages)
+            {
+                lines.Add(message.ToString());
+            }
+            foreach (string dependency in builder.FileDependencies)
+            {
+                lines.Add("dependency: " + Relative(dependency));
+            }
             foreach (string dataset in builder.Datasets)
             {
                 lines.Add("dataset: " + Path.GetFileName(dataset));
-                lines.AddRange(File.ReadAllText(dataset).Split('\n').Select(l => "    " + l));
+                foreach (string line in File.ReadAllText(dataset).Split('\n'))
+                {
+                    lines.Add("    " + line);
+                }
             }
             File.WriteAllLines(Path.Combine(folder, Path.GetFileNameWithoutExtension(file) + ".export.txt"), lines);
-            lines.ForEach(output.WriteLine);
+            foreach (string line in lines)
+            {
+                output.WriteLine(line);
+            }
             WriteProblems(output);
             return builder;
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using QdHost;
 using Quickdata.Components;
@@ -10,7 +9,7 @@ using Xunit;
 
 namespace QdTests
 {
-    /// <summary>Buttons pressed as qdhost show --press does (job 7).</summary>
+    /// <summary>CraftPartTextureTheme's Import and MayaAttributeSwapperFile's RunMel, pressed as qdhost show --press does.</summary>
     public class ButtonTests : WorkspaceTest
     {
         const string Theme = @"data\contra\qdata\craftpart\theme_desert.qd";
@@ -20,7 +19,7 @@ namespace QdTests
         {
             // 33 values: Chassis gets Camo, nothing, Chrome; Barrel three times Camo; the rest are empty.
             string csv = Path.Combine(Path.GetTempPath(), "qdtests-theme.csv");
-            File.WriteAllText(csv, "Camo, ,Chrome," + string.Join(",", Enumerable.Repeat("Camo", 3).Concat(Enumerable.Repeat("", 27))));
+            File.WriteAllText(csv, "Camo, ,Chrome,Camo,Camo,Camo" + new string(',', 27));
             ChooseInFileDialog(csv);
             string[] lines = Show(Theme, new Edit { Path = "Import" });
 
@@ -32,12 +31,12 @@ namespace QdTests
             // The file's Payload.Custom3 is cleared by its empty value.
             Assert.Null(Texture("Payload.Custom3"));
 
-            // Any other count changes nothing.
+            // Any other count, here 32 values, changes nothing.
             DataFile.CloseAll();
-            File.WriteAllText(csv, string.Join(",", Enumerable.Repeat("Camo", 32)));
+            File.WriteAllText(csv, new string(',', 31).Replace(",", "Camo,") + "Camo");
             ChooseInFileDialog(csv);
             lines = Show(Theme, new Edit { Path = "Import" });
-            Assert.DoesNotContain(lines, line => line.StartsWith("changed:"));
+            Assert.DoesNotContain(lines, delegate (string line) { return line.StartsWith("changed:"); });
             Assert.Equal("Chrome", Texture("Payload.Custom3"));
             Assert.Null(Texture("Chassis.Custom1"));
         }
@@ -81,23 +80,33 @@ namespace QdTests
         static void ChooseInFileDialog(string file)
         {
             Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
+            timer.Tick += delegate (object sender, EventArgs e)
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault();
-                if (dialog != null)
+                if (Application.OpenForms.Count > 0)
                 {
                     timer.Dispose();
-                    List<Control> controls = All(dialog).ToList();
-                    controls.OfType<ComboBox>().Single(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                    controls.OfType<Button>().Single(button => button.Text == "Open").PerformClick();
+                    List<Control> controls = All(Application.OpenForms[0]);
+                    Assert.Single(controls, delegate (Control control)
+                    {
+                        ComboBox box = control as ComboBox;
+                        return box != null && box.DropDownStyle == ComboBoxStyle.DropDown;
+                    }).Text = file;
+                    ((Button)Assert.Single(controls, delegate (Control control) { return control is Button && control.Text == "Open"; })).PerformClick();
                 }
             };
             timer.Start();
         }
 
-        static IEnumerable<Control> All(Control parent)
+        /// <summary>The controls within the parent, each before the controls within it.</summary>
+        static List<Control> All(Control parent)
         {
-            return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
+            List<Control> all = new List<Control>();
+            foreach (Control child in parent.Controls)
+            {
+                all.Add(child);
+                all.AddRange(All(child));
+            }
+            return all;
         }
     }
 }

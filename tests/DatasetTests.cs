@@ -1,5 +1,6 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using Quickdata.Export;
 using Xunit;
 
@@ -10,12 +11,17 @@ namespace QdTests
         /// <summary>The names of the datasets the export wrote, in order.</summary>
         static string[] Names(ExportBuilder export)
         {
-            return export.Datasets.Select(Path.GetFileName).ToArray();
+            List<string> names = new List<string>();
+            foreach (string file in export.Datasets)
+            {
+                names.Add(Path.GetFileName(file));
+            }
+            return names.ToArray();
         }
 
         static string Content(ExportBuilder export, string name)
         {
-            return File.ReadAllText(export.Datasets.Single(file => Path.GetFileName(file) == name));
+            return File.ReadAllText(Assert.Single(export.Datasets, delegate (string file) { return Path.GetFileName(file) == name; }));
         }
 
         [Fact]
@@ -35,7 +41,7 @@ namespace QdTests
         {
             string[] lines = Content(Export("levels/town.qll"), "town.das").Split('\n');
             Assert.Equal(new[] { "ui\\craft\\CraftMenu.swf", "textures\\ui\\wheel_tesla.dds", "textures\\ui\\part_tesla.dds", "textures\\ui\\part_ice.dds" },
-                lines.Skip(1).Take(4));
+                new ArraySegment<string>(lines, 1, 4));
         }
 
         [Fact]
@@ -66,7 +72,7 @@ namespace QdTests
             Quickdata.Components.Workspace.CurrentPlatform = "wii";
             ExportBuilder wii = Export("levels/zones.qd");
             Assert.Equal(new[] { "zones_ZoneLowLod_Data_0.das", "zones_ZoneLowLod_Data_1.das", "MapData.das" }, Names(wii));
-            Assert.DoesNotContain(wii.Written, line => line.StartsWith("Data["));
+            Assert.DoesNotContain(wii.Written, delegate (string line) { return line.StartsWith("Data["); });
             Assert.Equal("levels\\town\\zones_low_1.ma\n-datasets\\global.das", Content(wii, "zones_ZoneLowLod_Data_0.das"));
             Assert.Equal(new[] { "warning: Gap between layer [2] and [4] (at levels/zones.qd#ZoneLowLod)" }, Messages(wii));
         }

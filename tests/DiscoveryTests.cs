@@ -1,4 +1,3 @@
-using System.Linq;
 using QdHost;
 using Xunit;
 
@@ -10,7 +9,7 @@ namespace QdTests
     {
         static FileType Find(string className)
         {
-            return Host.Discover().Single(t => t.Class.Name == className);
+            return Assert.Single(Host.Discover(), delegate (FileType type) { return type.Class.Name == className; });
         }
 
         [Fact]

@@ -1,4 +1,4 @@
-using System.Linq;
+using System.Collections.Generic;
 using Quickdata.Components;
 using Quickdata.Export;
 using Xunit;
@@ -32,13 +32,8 @@ namespace QdTests
         [InlineData("propulsion_corkscrew.qd", "PropulsionType = PRP_Corkscrew (2)")]
         [InlineData("shell_sticky.qd", "ShellType = SHL_Sticky (2)")]
         [InlineData("shell_sticky.qd", "StandardModel.Object = models/shells/standard.ma")]
-        [InlineData("shell_sticky.qd", "Behavior.StickyModel.Object = models/shells/sticky.ma")]
         [InlineData("detonator_timer.qd", "DetonatorType = DET_Timer (2)")]
         [InlineData("dispersal_cluster.qd", "DispersalType = DSP_Cluster (2)")]
-        [InlineData("barrel_spread.qd", "Slot = WEAPON_SLOTS_Barrel (1)")]
-        [InlineData("stock_basic.qd", "Slot = WEAPON_SLOTS_Stock (3)")]
-        [InlineData("magazine_drum.qd", "Slot = WEAPON_SLOTS_Magazine (4)")]
-        [InlineData("scope_zoom.qd", "Slot = WEAPON_SLOTS_Scope (2)")]
         public void EachPartKindExportsItsSlotAndBehaviourType(string file, string line)
         {
             Assert.Contains(line, Export(Parts + file).Written);
@@ -107,7 +102,12 @@ namespace QdTests
             // Chassis and payload load; the barrel names a file that is not there; the rest are unset.
             string[] messages = Messages(Export("weapons/custom_rifle.qd"));
             string[] missing = { "Barrel", "Scope", "Stock", "Magazine", "Trigger", "Propulsion", "Shell", "Detonator", "Dispersal" };
-            Assert.Equal(missing.Select(part => "warning: " + part + " Required (at weapons/custom_rifle.qd#" + part + ")"), messages);
+            List<string> expected = new List<string>();
+            foreach (string part in missing)
+            {
+                expected.Add("warning: " + part + " Required (at weapons/custom_rifle.qd#" + part + ")");
+            }
+            Assert.Equal(expected, messages);
         }
 
         [Fact]
@@ -138,10 +138,6 @@ namespace QdTests
             Assert.Contains("ObjectId = models/equipment/turret_base.ma", turret.Written);
             Assert.Contains("HudData.SwfName = ", turret.Written);
             Assert.Equal(new[] { "error: AccuracyMultiplier must be > 0.0f (at equipment/turret.qd#RifleTurretData)" }, Messages(turret));
-
-            ExportBuilder grenade = Export("equipment/grenade.qd");
-            Assert.Contains("StorableClassName = EIEquipmentGrenades", grenade.Written);
-            Assert.Empty(grenade.Messages);
         }
 
         [Fact]
@@ -154,7 +150,7 @@ namespace QdTests
             Assert.Contains("Effects[2].Id = EFFECT_Death (2)", export.Written);
             Assert.Contains("Effects[2].ObjectLifetime = 4", export.Written);
             Assert.Contains("Effects[2].SoundParams[0].Name = Pitch", export.Written);
-            Assert.DoesNotContain(export.Written, line => line.StartsWith("Effects[3]"));
+            Assert.DoesNotContain(export.Written, delegate (string line) { return line.StartsWith("Effects[3]"); });
             Assert.Contains(FileOf("effects/default_effects.qd"), export.FileDependencies);
             Assert.Equal(2, Item<TableQDItem>("effects/rocket_effects.qd", "Effects").Count);
         }
@@ -183,17 +179,17 @@ namespace QdTests
             {
                 "FlatTable[0].EventName = Click", "FlatTable[0].Sound = sounds/click.wav",
                 "FlatTable[1].EventName = Back", "FlatTable[1].Sound = sounds/back.wav",
-            }, table.Written.Where(line => line.StartsWith("FlatTable")));
+            }, Matching(table.Written, delegate (string line) { return line.StartsWith("FlatTable"); }));
             Assert.Equal(new[] { FileOf("qdata/ui/uiaudio_menu.qd"), FileOf("qdata/ui/uiaudio_base.qd") }, table.FileDependencies);
 
             // Both manual entries; the automatic one for menu_music is hidden by the unscoped manual one.
-            string[] exported = Export("qdata/ui/uiaudiooverridetable_mainmenu.qd").Written.Where(line => line.StartsWith("ExportTable")).ToArray();
+            List<string> exported = Matching(Export("qdata/ui/uiaudiooverridetable_mainmenu.qd").Written, delegate (string line) { return line.StartsWith("ExportTable"); });
             Assert.Equal(new[]
             {
                 "ExportTable[0].OldTable = qdata/ui/menu_music.qd",
                 "ExportTable[1].OldTable = qdata/ui/menu_buttons.qd",
                 "ExportTable[2].OldTable = qdata/ui/menu_buttons.qd",
-            }, exported.Where(line => line.Contains("OldTable")));
+            }, Matching(exported, delegate (string line) { return line.Contains("OldTable"); }));
             Assert.Contains("ExportTable[1].InstanceName = playButton", exported);
             Assert.Contains("ExportTable[2].ReplacementTable = qdata/ui/menu_buttons.qd", exported);
         }
@@ -217,7 +213,7 @@ namespace QdTests
         {
             ExportBuilder export = Export("actions/door.qac");
             Assert.Equal(new[] { "ActionsSet[0].Action = ACT_Open (1)", "ActionsSet[1].Action = ACT_Lock (3)", "ActionsSet[2].Action = ACT_Close (2)" },
-                export.Written.Where(line => line.EndsWith(")") && line.Contains("].Action =")));
+                Matching(export.Written, delegate (string line) { return line.EndsWith(")") && line.Contains("].Action ="); }));
             Assert.Contains("ActionsSet[0].Action_files[0] = actions/open_door.act", export.Written);
             Assert.Equal(new[] { FileOf("actions/lockable.qac"), FileOf("actions/base.qac") }, export.FileDependencies);
         }

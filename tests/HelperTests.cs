@@ -1,4 +1,3 @@
-using System.Linq;
 using classlib;
 using QdHost;
 using Quickdata.Components;
@@ -7,7 +6,7 @@ using Xunit;
 
 namespace QdTests
 {
-    /// <summary>The public calls other tools make (job 25); the zone helpers are in ZoneHelperTests.</summary>
+    /// <summary>The public calls other tools make; the zone helpers are in ZoneHelperTests.</summary>
     public class HelperTests : WorkspaceTest
     {
         [Fact]
@@ -30,7 +29,7 @@ namespace QdTests
 
             // The unset row adds nothing.
             Assert.Equal(new[] { @"objects\crate.ma", @"objects\barrel.ma", @"textures\ui\wheel_tesla.dds", @"textures\ui\part_tesla.dds" },
-                maker.ResourcePaths.ToArray());
+                maker.ResourcePaths);
         }
     }
 }

@@ -1,7 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using QdHost;
+using Quickdata;
 using Quickdata.Components;
 using Quickdata.Export;
 using Quickdata.Serialize;
@@ -50,7 +51,18 @@ namespace QdTests
         /// <summary>The export's warnings and errors as qdhost prints them.</summary>
         protected static string[] Messages(ExportBuilder export)
         {
-            return export.Messages.Select(m => m.ToString()).ToArray();
+            List<string> messages = new List<string>();
+            foreach (QDEventArgs message in export.Messages)
+            {
+                messages.Add(message.ToString());
+            }
+            return messages.ToArray();
+        }
+
+        /// <summary>The lines that the test keeps, in order.</summary>
+        protected static List<string> Matching(IEnumerable<string> lines, Predicate<string> keep)
+        {
+            return new List<string>(lines).FindAll(keep);
         }
 
         /// <summary>The item at that path in the record opened from the file.</summary>

@@ -84,14 +84,7 @@ namespace Quickdata
     {
         public PlatformedAttribute(string name, string group, string itemType)
         {
-            Name = name;
-            Group = group;
-            ItemType = itemType;
         }
-
-        public string Name { get; private set; }
-        public string Group { get; private set; }
-        public string ItemType { get; private set; }
     }
 
     /// <summary>
@@ -103,14 +96,7 @@ namespace Quickdata
     {
         public ChangeTypeAttribute(string field, string oldType, string newType)
         {
-            Field = field;
-            OldType = oldType;
-            NewType = newType;
         }
-
-        public string Field { get; private set; }
-        public string OldType { get; private set; }
-        public string NewType { get; private set; }
     }
 
     /// <summary>A field the code uses for itself: it is never a data item of its record.</summary>

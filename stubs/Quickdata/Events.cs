@@ -89,14 +89,7 @@ namespace Quickdata
         {
             if (!step.StartsWith("[") || !step.EndsWith("]"))
             {
-                foreach (QDComponent child in container.Children)
-                {
-                    if (child.ItemName == step)
-                    {
-                        return child;
-                    }
-                }
-                return null;
+                return QDComponent.FindNamed(container.Children, step);
             }
 
             string key = step.Substring(1, step.Length - 2);

@@ -2,7 +2,6 @@
 // framework. Vectors and tables of rows, and items with one value per platform or language.
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Xml.Linq;
 using Quickdata.Export;
 
@@ -39,6 +38,11 @@ namespace Quickdata.Components
         internal int IndexOf(QDComponent row)
         {
             return m_rows.IndexOf(row);
+        }
+
+        internal QDComponent RowAt(int index)
+        {
+            return m_rows[index];
         }
 
         /// <summary>Adds a copy of the template, as the editor's Add button does.</summary>
@@ -81,7 +85,7 @@ namespace Quickdata.Components
             {
                 return;
             }
-            foreach (QDComponent row in m_rows.ToList())
+            foreach (QDComponent row in new List<QDComponent>(m_rows))
             {
                 if (row.Export)
                 {
@@ -141,7 +145,15 @@ namespace Quickdata.Components
 
         public bool ContainsChild(object key)
         {
-            return Children.OfType<RecordQDItem>().Any(row => Equals(row.GetComparerForSorting(), key));
+            foreach (QDComponent row in Children)
+            {
+                RecordQDItem record = row as RecordQDItem;
+                if (record != null && Equals(record.GetComparerForSorting(), key))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
     }
 
@@ -157,7 +169,7 @@ namespace Quickdata.Components
 
         public QDDataVariant GetItemAt(int index)
         {
-            return new QDDataVariant(m_vector.Children.ElementAt(index));
+            return new QDDataVariant(m_vector.RowAt(index));
         }
     }
 
@@ -231,7 +243,7 @@ namespace Quickdata.Components
             foreach (XElement variantElement in element.Elements())
             {
                 string name = variantElement.Name.LocalName;
-                QDComponent item = m_items.FirstOrDefault(i => i.ItemName == name);
+                QDComponent item = FindNamed(m_items, name);
                 if (item == null)
                 {
                     item = (QDComponent)m_items[0].Clone();

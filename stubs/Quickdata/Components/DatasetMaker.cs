@@ -2,7 +2,6 @@
 // framework. Datasets: the lists of resources the game's build packs together.
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Quickdata.Components.ResourceReferences;
@@ -64,7 +63,16 @@ namespace Quickdata.Components
             get
             {
                 RootPath root = RootPath.Current;
-                return m_resources.Select(r => r.FullFileName).Where(f => f.Length > 0).Select(f => root.GetRelativePath(f).Replace('/', '\\'));
+                List<string> paths = new List<string>();
+                foreach (ResReferenceQDItem resource in m_resources)
+                {
+                    string file = resource.FullFileName;
+                    if (file.Length > 0)
+                    {
+                        paths.Add(root.GetRelativePath(file).Replace('/', '\\'));
+                    }
+                }
+                return paths;
             }
         }
 

@@ -3,7 +3,6 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace Quickdata.Components
@@ -68,7 +67,12 @@ namespace Quickdata.Components
         /// <summary>The names the file offers, in order.</summary>
         public string[] GetNames()
         {
-            return ReadEntries().Select(entry => entry.Key).ToArray();
+            List<string> names = new List<string>();
+            foreach (KeyValuePair<string, long?> entry in ReadEntries())
+            {
+                names.Add(entry.Key);
+            }
+            return names.ToArray();
         }
 
         public long GetIntegerValue()
@@ -77,9 +81,14 @@ namespace Quickdata.Components
             Dictionary<string, long> header = m_header == null ? null : ReadHeader();
             long result = 0;
             string[] names = Flags ? GetProgrammaticValue().Split('|', ',') : new[] { GetProgrammaticValue() };
-            foreach (string name in names.Select(n => n.Trim()).Where(n => n.Length > 0))
+            foreach (string untrimmed in names)
             {
-                int position = entries.FindIndex(entry => entry.Key == name);
+                string name = untrimmed.Trim();
+                if (name.Length == 0)
+                {
+                    continue;
+                }
+                int position = entries.FindIndex(delegate (KeyValuePair<string, long?> entry) { return entry.Key == name; });
                 long value;
                 if (header != null)
                 {
@@ -161,8 +170,13 @@ namespace Quickdata.Components
                 return values;
             }
             long next = 0;
-            foreach (string member in body.Groups[1].Value.Split(',').Select(m => m.Trim()).Where(m => m.Length > 0))
+            foreach (string untrimmed in body.Groups[1].Value.Split(','))
             {
+                string member = untrimmed.Trim();
+                if (member.Length == 0)
+                {
+                    continue;
+                }
                 int equals = member.IndexOf('=');
                 string name = equals < 0 ? member : member.Substring(0, equals).Trim();
                 if (equals >= 0)

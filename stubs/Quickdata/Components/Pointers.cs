@@ -1,7 +1,6 @@
 // Stand-in for the Quickdata editor framework (the host that loads these plug-ins); not the real
 // framework. Pointers to single items, in other data files or within a record.
 using System;
-using System.Linq;
 using Quickdata.Serialize;
 
 namespace Quickdata.Components
@@ -12,14 +11,11 @@ namespace Quickdata.Components
     /// </summary>
     public class PointerQDItem : ValueQDItem<string>
     {
+        /// <param name="targetType">The record type the editor offers items of.</param>
         public PointerQDItem(Type targetType)
         {
-            TargetType = targetType;
             DefaultValue = "";
         }
-
-        /// <summary>The record type the editor offers items of.</summary>
-        public Type TargetType { get; private set; }
 
         /// <summary>The files the editor's browser offers items from.</summary>
         public string[] FilesToBrowse { get; set; }
@@ -32,7 +28,7 @@ namespace Quickdata.Components
             {
                 return null;
             }
-            return Locator.Resolve(DataFile.TryLoad(global::RootPath.GetFullPath(steps[0])), steps.Skip(1));
+            return Locator.Resolve(DataFile.TryLoad(global::RootPath.GetFullPath(steps[0])), new ArraySegment<string>(steps, 1, steps.Length - 1));
         }
 
         public object GetSurrogateData()
@@ -50,8 +46,8 @@ namespace Quickdata.Components
                 {
                     return "";
                 }
-                string root = RootPath.Current.GetRelativePath(steps[0]);
-                string locator = string.Join(Locator.Separator, new[] { root }.Concat(steps.Skip(1)));
+                steps[0] = RootPath.Current.GetRelativePath(steps[0]);
+                string locator = string.Join(Locator.Separator, steps);
                 return GetReferencedComponent() == null ? locator + " (unresolved)" : locator;
             }
         }

@@ -250,6 +250,19 @@ namespace Quickdata.Components
         /// <summary>Reads the item's content from its element of a data file.</summary>
         internal abstract void ReadXml(XElement element, List<string> problems);
 
+        /// <summary>The first of the items that bears that name, or null.</summary>
+        internal static QDComponent FindNamed(IEnumerable<QDComponent> items, string name)
+        {
+            foreach (QDComponent item in items)
+            {
+                if (item.ItemName == name)
+                {
+                    return item;
+                }
+            }
+            return null;
+        }
+
         internal void Adopt(QDComponent child, string name)
         {
             child.m_parent = this;

@@ -2,7 +2,6 @@
 // framework. Records, unions and choices of type: the items that hold other items.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 using Quickdata.Export;
@@ -70,7 +69,18 @@ namespace Quickdata.Components
                 chain.Insert(0, t);
             }
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-            return chain.SelectMany(t => t.GetFields(flags)).Where(f => !f.IsDefined(typeof(CodeUseAttribute), false));
+            List<FieldInfo> fields = new List<FieldInfo>();
+            foreach (Type t in chain)
+            {
+                foreach (FieldInfo field in t.GetFields(flags))
+                {
+                    if (!field.IsDefined(typeof(CodeUseAttribute), false))
+                    {
+                        fields.Add(field);
+                    }
+                }
+            }
+            return fields;
         }
 
         /// <summary>For a row of a keyed table, the value of its key item; otherwise null.</summary>
@@ -81,7 +91,7 @@ namespace Quickdata.Components
             {
                 return null;
             }
-            QDComponent key = Children.FirstOrDefault(c => c.ItemName == table.KeyField);
+            QDComponent key = FindNamed(Children, table.KeyField);
             return key == null ? null : key.GetValue();
         }
 
@@ -140,8 +150,8 @@ namespace Quickdata.Components
 
         internal override void CopyValueFrom(QDComponent source)
         {
-            List<QDComponent> mine = Children.ToList();
-            List<QDComponent> theirs = source.Children.ToList();
+            List<QDComponent> mine = new List<QDComponent>(Children);
+            List<QDComponent> theirs = new List<QDComponent>(source.Children);
             for (int i = 0; i < mine.Count && i < theirs.Count; i++)
             {
                 mine[i].CopyFrom(theirs[i]);
@@ -153,7 +163,7 @@ namespace Quickdata.Components
             foreach (XElement childElement in element.Elements())
             {
                 string name = childElement.Name.LocalName;
-                QDComponent child = Children.FirstOrDefault(c => c.ItemName == name);
+                QDComponent child = FindNamed(Children, name);
                 if (child == null)
                 {
                     problems.Add(Problem(this, childElement, GetType().Name + " has no field " + name));
@@ -196,7 +206,7 @@ namespace Quickdata.Components
         /// <summary>Chooses the field of that name, as the designer does; null clears the choice.</summary>
         internal void Choose(string memberName)
         {
-            QDComponent member = memberName == null ? null : Members.FirstOrDefault(m => m.ItemName == memberName);
+            QDComponent member = memberName == null ? null : FindNamed(Members, memberName);
             if (memberName != null && member == null)
             {
                 throw new ArgumentException(GetType().Name + " has no member " + memberName);

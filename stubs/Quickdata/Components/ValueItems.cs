@@ -88,7 +88,15 @@ namespace Quickdata.Components
             {
                 SetValue(element.Value.Trim(), null);
             }
-            catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
+            catch (FormatException e)
+            {
+                problems.Add(Problem(this, element, e.Message));
+            }
+            catch (ArgumentException e)
+            {
+                problems.Add(Problem(this, element, e.Message));
+            }
+            catch (OverflowException e)
             {
                 problems.Add(Problem(this, element, e.Message));
             }

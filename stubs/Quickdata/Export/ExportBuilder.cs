@@ -6,15 +6,12 @@ using Quickdata.Components;
 
 namespace Quickdata.Export
 {
-    /// <summary>The type being exported.</summary>
+    /// <summary>The type being exported; the stand-in's export has no use for it.</summary>
     public class TypeReference
     {
         public TypeReference(Type type)
         {
-            Type = type;
         }
-
-        public Type Type { get; private set; }
     }
 
     /// <summary>

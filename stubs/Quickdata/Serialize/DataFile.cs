@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 using Quickdata.Components;
@@ -44,7 +43,10 @@ namespace Quickdata.Serialize
                 s_open[file] = record;
                 List<string> problems = new List<string>();
                 record.ReadXml(document.Root, problems);
-                s_problems.AddRange(problems.Select(p => file + ": " + p));
+                foreach (string problem in problems)
+                {
+                    s_problems.Add(file + ": " + problem);
+                }
                 Complete(record);
                 return record;
             }
@@ -83,7 +85,7 @@ namespace Quickdata.Serialize
         /// <summary>Tells each item, the deepest first, that its data has been read.</summary>
         static void Complete(QDComponent item)
         {
-            foreach (QDComponent child in item.Children.ToList())
+            foreach (QDComponent child in new List<QDComponent>(item.Children))
             {
                 Complete(child);
             }
@@ -95,19 +97,26 @@ namespace Quickdata.Serialize
         {
             string key = baseType.FullName + ":" + name;
             Type found;
-            if (!s_types.TryGetValue(key, out found))
+            if (s_types.TryGetValue(key, out found))
             {
-                found = AppDomain.CurrentDomain.GetAssemblies()
-                    .Where(a => !a.IsDynamic)
-                    .SelectMany(a => a.GetTypes())
-                    .FirstOrDefault(t => (t.Name == name || t.FullName == name) && !t.IsAbstract && baseType.IsAssignableFrom(t));
-                if (found == null)
-                {
-                    throw new ArgumentException("no " + baseType.Name + " class is named " + name);
-                }
-                s_types[key] = found;
+                return found;
             }
-            return found;
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (assembly.IsDynamic)
+                {
+                    continue;
+                }
+                foreach (Type type in assembly.GetTypes())
+                {
+                    if ((type.Name == name || type.FullName == name) && !type.IsAbstract && baseType.IsAssignableFrom(type))
+                    {
+                        s_types[key] = type;
+                        return type;
+                    }
+                }
+            }
+            throw new ArgumentException("no " + baseType.Name + " class is named " + name);
         }
     }
 }
