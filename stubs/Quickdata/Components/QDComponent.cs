@@ -167,13 +167,31 @@ namespace Quickdata.Components
             throw new NotSupportedException(GetType().Name + " holds no value of its own");
         }
 
+        /// <summary>False when the item, or any item above it in the record, is not editable.</summary>
+        protected bool EditableInRecord
+        {
+            get
+            {
+                QDComponent item = this;
+                while (item != null)
+                {
+                    if (!item.Editable)
+                    {
+                        return false;
+                    }
+                    item = item.m_parent;
+                }
+                return true;
+            }
+        }
+
         /// <summary>
-        /// Sets the value the designer typed, as the editor does: an item that is not editable
-        /// refuses it with ArgumentException.
+        /// Sets the value the designer typed, as the editor does: an item that is not editable, or
+        /// that lies inside one that is not, refuses it with ArgumentException.
         /// </summary>
         public virtual void SetTypedValue(string value)
         {
-            if (!Editable)
+            if (!EditableInRecord)
             {
                 throw new ArgumentException("the item is read-only");
             }

@@ -47,7 +47,7 @@ namespace Quickdata.Components
         /// <summary>A value outside the range that the plug-in gave the item is refused too.</summary>
         public override void SetTypedValue(string value)
         {
-            string outOfRange = Editable ? OutOfRange(Parse(value)) : null;
+            string outOfRange = EditableInRecord ? OutOfRange(Parse(value)) : null;
             if (outOfRange != null)
             {
                 throw new ArgumentException(outOfRange);
