@@ -39,6 +39,13 @@ namespace QdTests
             Assert.DoesNotContain(lines, delegate (string line) { return line.StartsWith("changed:"); });
             Assert.Equal("Chrome", Texture("Payload.Custom3"));
             Assert.Null(Texture("Chassis.Custom1"));
+
+            // A file saved with a line break at its end: its last value is read without it.
+            DataFile.CloseAll();
+            File.WriteAllText(csv, "Camo" + new string(',', 32) + "Camo\r\n");
+            ChooseInFileDialog(csv);
+            Show(Theme, new Edit { Path = "Import" });
+            Assert.Equal("Camo", Texture("Payload.Custom3"));
         }
 
         [Fact]

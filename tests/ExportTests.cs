@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using QdHost;
 using Quickdata.Components;
 using Quickdata.Export;
 using Xunit;
@@ -75,6 +76,10 @@ namespace QdTests
             Assert.Contains("fatal: " + unset + " (at " + Parts + "chassis_unset.qd#Behavior)", Messages(Export(Parts + "chassis_unset.qd")));
             Assert.Contains("error: " + unset + " (at " + Parts + "trigger_unset.qd#Behavior)", Messages(Export(Parts + "trigger_unset.qd")));
             Assert.Contains("error: " + unset + " (at " + Parts + "payload_unset.qd#Behavior)", Messages(Export(Parts + "payload_unset.qd")));
+            foreach (string part in new[] { "detonator", "shell", "dispersal", "propulsion" })
+            {
+                Assert.Contains("error: " + unset + " (at " + Parts + part + "_unset.qd#Behavior)", Messages(Export(Parts + part + "_unset.qd")));
+            }
         }
 
         [Fact]
@@ -132,6 +137,9 @@ namespace QdTests
             Assert.Contains("HudData.TitleTextKey = $ShieldTitle", shield.Written);
             Assert.Contains("HudData.SwfName = shield.gfx", shield.Written);
             Assert.Equal(new[] { "error: ShieldStrength has to be greater then 0 (at equipment/shield.qd)" }, Messages(shield));
+            // Its title cleared, the next export in the session writes no key for it.
+            Show("equipment/shield.qd", new Edit { Path = "HudData.TitleText", Value = "" });
+            Assert.Contains("HudData.TitleTextKey = ", Export("equipment/shield.qd").Written);
 
             ExportBuilder turret = Export("equipment/turret.qd");
             Assert.Contains("StorableClassName = EIEquipmentTurret", turret.Written);

@@ -49,11 +49,15 @@ namespace classlib {
 
         /// <summary>
         /// The detonator type is written into DetonatorType before the base export runs, so the
-        /// exported data carries the string of the behavior selected at that moment. The cast
-        /// relies on the surrogate data being a CraftPartDetonatorBaseBeh subclass.
+        /// exported data carries the string of the behavior selected at that moment. With no
+        /// behavior chosen, an error is reported and the export goes on.
         /// </summary>
         public override void ExportBinaryData(ExportBuilder builder, TypeReference typeReference) {
-            DetonatorType.SetProgrammaticValue(((CraftPartDetonatorBaseBeh)Behavior.GetSurrogateData()).GetDetonatorType());
+            if (Behavior.GetSurrogateData() == null) {
+                builder.SendExportWarning(this, new QDEventArgs("Behavior Type not set. You need to set the field, or wait for a new build for this quickdata to properly work.", Behavior.GetLocation(), QDEventArgs.EventKind.Error));
+            } else {
+                DetonatorType.SetProgrammaticValue(((CraftPartDetonatorBaseBeh)Behavior.GetSurrogateData()).GetDetonatorType());
+            }
             base.ExportBinaryData(builder, typeReference);
         }
 

@@ -35,9 +35,17 @@ namespace classlib
 
         public override void ExportBinaryData(ExportBuilder builder, TypeReference typeReference)
         {
-            // The cast assumes Behavior holds a CraftPartDispersalBaseBeh subclass. This must run
-            // before the base export so the fresh type is what gets written.
-            DispersalType.SetProgrammaticValue(((CraftPartDispersalBaseBeh)Behavior.GetSurrogateData()).GetDispersalType());
+            // The cast assumes Behavior holds a CraftPartDispersalBaseBeh subclass; with none
+            // chosen, an error is reported and the export goes on. This must run before the base
+            // export so the fresh type is what gets written.
+            if (Behavior.GetSurrogateData() == null)
+            {
+                builder.SendExportWarning(this, new QDEventArgs("Behavior Type not set. You need to set the field, or wait for a new build for this quickdata to properly work.", Behavior.GetLocation(), QDEventArgs.EventKind.Error));
+            }
+            else
+            {
+                DispersalType.SetProgrammaticValue(((CraftPartDispersalBaseBeh)Behavior.GetSurrogateData()).GetDispersalType());
+            }
             base.ExportBinaryData(builder, typeReference);
         }
     }

@@ -89,21 +89,33 @@ namespace classlib
             UITextureName.SetProgrammaticValue(Path.GetFileNameWithoutExtension(this.UITextureImage.FullFileName));
             UIPartName.SetProgrammaticValue(Path.GetFileNameWithoutExtension(this.UIPartImage.FullFileName));
 
-            // A key is set only when its text is chosen. An unset text leaves the key at its
-            // previous or empty value.
+            // A key is set only when its text is chosen. An unset text clears the key that an
+            // earlier export computed.
             if ( !string.IsNullOrEmpty(TitleText.GetValue()) )
             {
                 TitleTextKey.SetProgrammaticValue("$" + ((GameText)TitleText.GetReferencedComponent()).NameValue);
+            }
+            else
+            {
+                TitleTextKey.ResetValue(null);
             }
 
             if (!string.IsNullOrEmpty(DescriptionText.GetValue()))
             {
                 DescriptionTextKey.SetProgrammaticValue("$" + ((GameText)DescriptionText.GetReferencedComponent()).NameValue);
             }
+            else
+            {
+                DescriptionTextKey.ResetValue(null);
+            }
 
             if (!string.IsNullOrEmpty(SlotText.GetValue()))
             {
                 SlotTextKey.SetProgrammaticValue("$" + ((GameText)SlotText.GetReferencedComponent()).NameValue);
+            }
+            else
+            {
+                SlotTextKey.ResetValue(null);
             }
 
             base.ExportBinaryData(builder, typeReference);

@@ -291,11 +291,11 @@ namespace classlib
             string sFileToBrowse = Workspace.RootPath.GetFullPath(@"data\contra\qdata\craftpart\craftpart_globaltable.qd");
             string sPath;
 
-            // Strips NULs and spaces, which a CSV export can leave around a value, so a blank cell
-            // counts as empty.
-            c1 = c1.Trim(new char[] { '\0', ' ' });
-            c2 = c2.Trim(new char[] { '\0', ' ' });
-            c3 = c3.Trim(new char[] { '\0', ' ' });
+            // Strips NULs, spaces and line breaks, which a CSV export can leave around a value (the
+            // last one ends the line), so a blank cell counts as empty.
+            c1 = c1.Trim(new char[] { '\0', ' ', '\r', '\n' });
+            c2 = c2.Trim(new char[] { '\0', ' ', '\r', '\n' });
+            c3 = c3.Trim(new char[] { '\0', ' ', '\r', '\n' });
 
             sPath = sFileToBrowse + Locator.Separator + "TextureItems" + Locator.Separator + "[" + c1 + "]";
             if (!string.IsNullOrEmpty(c1))

@@ -44,8 +44,15 @@ namespace classlib
         public override void ExportBinaryData(ExportBuilder builder, TypeReference typeReference)
         {
             // Must run before the base export so the written ShellType matches the current
-            // behaviour. This cast assumes a behaviour has been chosen.
-            ShellType.SetProgrammaticValue(((CraftPartShellBaseBeh)Behavior.GetSurrogateData()).GetShellType());
+            // behaviour. With no behaviour chosen, an error is reported and the export goes on.
+            if (Behavior.GetSurrogateData() == null)
+            {
+                builder.SendExportWarning(this, new Quickdata.QDEventArgs("Behavior Type not set. You need to set the field, or wait for a new build for this quickdata to properly work.", Behavior.GetLocation(), Quickdata.QDEventArgs.EventKind.Error));
+            }
+            else
+            {
+                ShellType.SetProgrammaticValue(((CraftPartShellBaseBeh)Behavior.GetSurrogateData()).GetShellType());
+            }
             base.ExportBinaryData(builder, typeReference);
         }
 

@@ -33,6 +33,8 @@ namespace classlib
             ClipSize.Description = CraftPartTweak.TweakDescription;
             Reload.Description = CraftPartTweak.TweakDescription;
             Recoil.Description = CraftPartTweak.TweakDescription;
+            HipFireAccuracy.Description = CraftPartTweak.TweakDescription;
+            ZoomFireAccuracy.Description = CraftPartTweak.TweakDescription;
             MovementFireAccuracy.Description = CraftPartTweak.TweakDescription;
             KickBackMax.Description = CraftPartTweak.TweakDescription;
         }

@@ -49,16 +49,24 @@ namespace classlib
 
         public override void ExportBinaryData(ExportBuilder builder, TypeReference typeReference)
         {
-            // An unset reference leaves the previous key in place rather than clearing it.
+            // An unset reference clears the key that an earlier export computed.
             if (!string.IsNullOrEmpty(TitleText.GetValue()))
             {
                  // Key is "$" plus the referenced text's name, e.g. a GameText named "ShieldTitle"
                  // becomes "$ShieldTitle".
                  TitleTextKey.SetProgrammaticValue("$" + ((GameText)TitleText.GetReferencedComponent()).NameValue);
             }
+            else
+            {
+                TitleTextKey.ResetValue(null);
+            }
             if (!string.IsNullOrEmpty(DescriptionText.GetValue()))
             {
                 DescriptionTextKey.SetProgrammaticValue("$" + ((GameText)DescriptionText.GetReferencedComponent()).NameValue);
+            }
+            else
+            {
+                DescriptionTextKey.ResetValue(null);
             }
 
 			// Only the lower-cased base name is exported, e.g. "HUD/Shield.swf" becomes

@@ -119,8 +119,8 @@ namespace classlib
 		{
 			model.Description = "What model to draw for the projectile.";
 			drawDebugSphere.Description = "Set to true to attach a debug sphere to the projectile.";
-			// Every new projectile starts with the debug sphere on, because the default is true.
-			drawDebugSphere.DefaultValueBool = true;
+			// The debug sphere is off until a designer turns it on.
+			drawDebugSphere.DefaultValueBool = false;
 			surfaceType.Description = "The surface type for this projectile.  This is used by the contact events system whenever the projectile collides with something.";
 			surfaceType.DefaultValue = "Default";
 

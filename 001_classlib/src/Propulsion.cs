@@ -48,10 +48,17 @@ namespace classlib
 
         public override void ExportBinaryData(Quickdata.Export.ExportBuilder builder, Quickdata.Export.TypeReference typeReference)
         {
-            // The cast assumes a behavior has been chosen. If the surrogate data is the base
-            // class, GetPropulsionType throws and the export is aborted.
+            // With no behavior chosen, an error is reported and the export goes on. If the
+            // surrogate data is the base class, GetPropulsionType throws and the export is aborted.
             CraftPartPropulsionBaseBeh p = (CraftPartPropulsionBaseBeh)Behavior.GetSurrogateData();
-            PropulsionType.SetProgrammaticValue(p.GetPropulsionType());
+            if (p == null)
+            {
+                builder.SendExportWarning(this, new QDEventArgs("Behavior Type not set. You need to set the field, or wait for a new build for this quickdata to properly work.", Behavior.GetLocation(), QDEventArgs.EventKind.Error));
+            }
+            else
+            {
+                PropulsionType.SetProgrammaticValue(p.GetPropulsionType());
+            }
             base.ExportBinaryData(builder, typeReference);
         }
 

@@ -67,13 +67,17 @@ namespace classlib
         /// </summary>
         public override void ExportBinaryData(ExportBuilder builder, TypeReference typeReference)
         {
-            // An empty pointer leaves the key unset. Otherwise the key is "$" plus the GameText
-            // name, so a text named Foo exports as "$Foo".
+            // An empty pointer leaves the key unset, clearing what an earlier export computed.
+            // Otherwise the key is "$" plus the GameText name, so a text named Foo exports as "$Foo".
             if (!string.IsNullOrEmpty(TitleText.GetValue()))
                 TitleTextKey.SetProgrammaticValue("$" + ((sharedqdlib.GameText)TitleText.GetReferencedComponent()).NameValue);
+            else
+                TitleTextKey.ResetValue(null);
 
             if (!string.IsNullOrEmpty(DescriptionText.GetValue()))
                 DescriptionTextKey.SetProgrammaticValue("$" + ((sharedqdlib.GameText)DescriptionText.GetReferencedComponent()).NameValue);
+            else
+                DescriptionTextKey.ResetValue(null);
 
             // Only the bare file name is exported, so a texture at ...\CustomWeapon_ux.tga gives
             // "CustomWeapon_ux".

@@ -68,11 +68,16 @@ namespace classlib
         public string[] BuildSwfInfoNameList(string swfName, string overrideFileName, string expr)
         {
             // The names come from the file names of this table and its parents, lower-cased, so
-            // each swfinfo table whose name attribute matches any of them is read.
+            // each swfinfo table whose name attribute matches any of them is read; a table not
+            // saved yet has no name and matches none.
             List<string> tableNames = new List<string>();
             foreach (UIAudioTable table in InheritanceHierarchy)
             {
-                tableNames.Add(table.TableName);
+                string tableName = table.TableName;
+                if (tableName != null)
+                {
+                    tableNames.Add(tableName);
+                }
             }
 
             return BuildSwfInfoNameList(tableNames.ToArray(), swfName, overrideFileName, expr);
@@ -340,8 +345,12 @@ namespace classlib
                 m_next = m_start;
                 m_visited = new Dictionary<string, bool>();
                 // The start table is marked as visited so a parent chain that points back to it
-                // ends there; this throws if the start table has no file name.
-                m_visited[Workspace.GetFilenameForRootItem(this.m_start.RootParent).ToLower()] = true;
+                // ends there; a start table with no file name yet has nothing to mark.
+                string startFilename = Workspace.GetFilenameForRootItem(this.m_start.RootParent);
+                if (startFilename != null)
+                {
+                    m_visited[startFilename.ToLower()] = true;
+                }
             }
 
             public IEnumerator<UIAudioTable> GetEnumerator()

@@ -81,7 +81,7 @@ namespace classlib.Network
 			MaxOutboundBandwidth.Description = "The maximum number of bytes that can be sent per send, per peer";
 			MaxOutboundBandwidth.DefaultValue = 800;
 			MaxOutboundBandwidth.MinValue = 512;
-			MaxOutboundBandwidth.MaxValue = 1048576; // 1MB
+			MaxOutboundBandwidth.MaxValue = 65535; // the most a UINT16 holds
 			MaxOutboundBandwidth.IntegralType = IntQDItem.IntegerType.UINT16;
 			// Each input that feeds CalcResultantValues recomputes the derived fields when it
 			// changes, so the displayed totals stay in step with edits.
