@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using QdHost;
 using Quickdata.Components;
@@ -67,12 +68,13 @@ namespace QdTests
             Assert.Contains("\teorAttribute -name $name -attribute \"mesh\" -model \"" + Root + "/models/crate_lod.mb\";", mel);
             Assert.EndsWith("}\r\n\r\nfile -f -save -options \"v=0\" -type \"mayaAscii\";\r\n", mel);
 
-            // The converter, here a script that writes down its arguments, runs once it is there.
+            // The converter, here a script that writes down its arguments, runs once it is there;
+            // it first writes more to its output than a pipe holds.
             string converter = Path.Combine(branch, "bin", "PerformMELScriptOnMayaFile.exe");
             string arguments = Path.Combine(branch, "arguments.txt");
-            File.WriteAllText(converter, "#!/bin/sh\nprintf '%s\\n' \"$@\" > '" + arguments + "'\n");
+            File.WriteAllText(converter, "#!/bin/sh\nhead -c 300000 /dev/zero\nprintf '%s\\n' \"$@\" > '" + arguments + "'\n");
             System.Diagnostics.Process.Start("chmod", "+x \"" + converter + "\"").WaitForExit();
-            Show(@"effects\attribute_swapper.qd", press);
+            Assert.True(Task.Run(delegate () { Show(@"effects\attribute_swapper.qd", press); }).Wait(TimeSpan.FromSeconds(30)), "RunMel did not return");
             Assert.Equal(Path.Combine(Root, "levels", "town_art.ma"), File.ReadAllLines(arguments)[0]);
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Quickdata.Export;
+using sharedqdlib;
 using Xunit;
 
 namespace QdTests
@@ -34,6 +35,14 @@ namespace QdTests
             Assert.EndsWith("\n-Objects town_art\n-hud\n-ai", Content(export, "town.das"));
             Assert.StartsWith("levels\\town.dataset\n", Content(export, "town.das"));
             Assert.Equal("levels\\town_art.ma\n-hud\n-ai", Content(export, "town_art.das"));
+
+            // A level outside a list, exported twice in a session, names its art file once.
+            LevelItem level = new LevelItem();
+            level.levelFile.SetProgrammaticValueByString("levels/town.dataset");
+            level.levelArtFile.SetProgrammaticValueByString("levels/town_art.ma");
+            level.ExportBinaryData(new ExportBuilder(Path.Combine(Path.GetTempPath(), "qdtests-export")), null);
+            level.ExportBinaryData(new ExportBuilder(Path.Combine(Path.GetTempPath(), "qdtests-export")), null);
+            Assert.Equal("\n-Objects town_art\n-datasets\\global.das", level.Dataset.Postamble);
         }
 
         [Fact]
@@ -53,6 +62,8 @@ namespace QdTests
             Assert.Equal("ui\\movies\\Credits.swf\nui\\credits.qd\n-datasets\\global.das", Content(menus, "Credits.das"));
             Assert.Equal("ui\\movies\\AbuseReport.swf\nui\\bug_categories.qui\nui\\abuse_content.qui\n-datasets\\global.das", Content(menus, "AbuseReport.das"));
             Assert.Contains("quickdatas[0].name = Credits", menus.Written);
+            // A screen that gives no movie reference exports without a name.
+            Assert.Contains("quickdatas[0].name = ", Export("ui/bare.qsl").Written);
 
             ExportBuilder maps = Export("ui/lobbymaps.qml");
             Assert.Equal(new[] { "Docks.das", "Mill.das" }, Names(maps));
@@ -75,6 +86,8 @@ namespace QdTests
             Assert.DoesNotContain(wii.Written, delegate (string line) { return line.StartsWith("Data["); });
             Assert.Equal("levels\\town\\zones_low_1.ma\n-datasets\\global.das", Content(wii, "zones_ZoneLowLod_Data_0.das"));
             Assert.Equal(new[] { "warning: Gap between layer [2] and [4] (at levels/zones.qd#ZoneLowLod)" }, Messages(wii));
+            // Exported again in the session, the map dataset has its lines once.
+            Assert.Equal("$budget 1800000 \nmodels\\maps\\town_map.ma\n-datasets\\global.das", Content(Export("levels/zones.qd"), "MapData.das"));
         }
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
 using Quickdata.Components;
 using Quickdata.Components.ResourceReferences;
 using Quickdata.Export;
@@ -32,6 +35,27 @@ namespace QdTests
             zones.LoadDataSet(master);
             string zone = System.IO.File.ReadAllText(Export("levels/zones.qd").Datasets[3]);
             Assert.Equal("$childto Town\n$multipassbudget 5000000 \nlevels\\town\\zones_zone_2_2_.ma\n-datasets\\global.das\n!sounds", zone);
+
+            // Row 2 with a file more than row 1: a message box, which the designer closes, and the
+            // row keeps row 1's width.
+            string folder = Path.Combine(Path.GetTempPath(), "qdtests-zones");
+            Directory.CreateDirectory(Path.Combine(folder, "town"));
+            foreach (string zoneFile in new[] { "1_1", "1_2", "2_1", "2_2", "2_3" })
+            {
+                File.WriteAllText(Path.Combine(folder, "town", "zones_zone_" + zoneFile + "_.ma"), "");
+            }
+            Timer close = new Timer { Interval = 100 };
+            close.Tick += delegate (object sender, EventArgs e)
+            {
+                if (Application.OpenForms.Count > 0)
+                {
+                    Application.OpenForms[0].Close();
+                }
+            };
+            close.Start();
+            zones.LoadDataFromFileName(Path.Combine(folder, "zones.qd"));
+            close.Dispose();
+            Assert.Equal(2, Item<VectorQDItem>("levels/zones.qd", "Data[1]").Count);
         }
 
         [Fact]

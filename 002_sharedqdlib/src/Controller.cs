@@ -518,6 +518,10 @@ namespace sharedqdlib
         public Quickdata.Components.ResourceReferences.ObjectReference levelFile = new Quickdata.Components.ResourceReferences.ObjectReference();
         public Quickdata.Components.ResourceReferences.ObjectReference levelArtFile = new Quickdata.Components.ResourceReferences.ObjectReference();
         public Quickdata.Components.DatasetMaker levelDataset = new Quickdata.Components.DatasetMaker();
+        /// <summary>
+        /// The -Objects line the last export put ahead of the dataset's postamble.
+        /// </summary>
+        private string objectsLine = "";
         private Quickdata.Components.BoolQDItem generateDataset = new Quickdata.Components.BoolQDItem();
         private Quickdata.Components.ResourceReferences.QuickdataReferenceQDItem defaultSoundEnv = new Quickdata.Components.ResourceReferences.QuickdataReferenceQDItem();
         private MinimapData minimapData = new MinimapData();
@@ -580,12 +584,18 @@ namespace sharedqdlib
             levelDataset.GenerateDataset = generateDataset.GetProgrammaticValue();
             levelDataset.AddResource(levelFile);
 
-			// Each export puts one more -Objects line ahead of the postamble, so exporting the
-			// same item twice adds the entry twice.
+			// The -Objects line goes ahead of the postamble. The one an earlier export of this item
+			// put there is taken off first, so exporting the same item again does not repeat it.
+			if( levelDataset.Postamble.StartsWith( objectsLine, System.StringComparison.Ordinal ) )
+			{
+				levelDataset.Postamble = levelDataset.Postamble.Substring( objectsLine.Length );
+			}
+			objectsLine = "";
 			if( !string.IsNullOrEmpty( levelArtFile.GetProgrammaticValueFileName() ) )
 			{
 				string objectName = System.IO.Path.GetFileNameWithoutExtension(levelArtFile.GetProgrammaticValueFileName());
-				levelDataset.Postamble = "\n-Objects " + objectName + levelDataset.Postamble;
+				objectsLine = "\n-Objects " + objectName;
+				levelDataset.Postamble = objectsLine + levelDataset.Postamble;
 			}
 
             // The extra dataset is reached by reflection; a resource without a matching

@@ -72,12 +72,15 @@ namespace sharedqdlib
 
                 importProcess.StartInfo.UseShellExecute = false;
                 importProcess.StartInfo.CreateNoWindow = true;
-                // Output is redirected but never read, so the console output goes nowhere.
+                // Output is redirected and read to its end, then dropped, so the console output
+                // goes nowhere and a full pipe cannot stall the converter.
                 importProcess.StartInfo.RedirectStandardOutput = true;
 
                 importProcess.Start();
+                importProcess.StandardOutput.ReadToEnd();
                 // Blocks the editor thread until the converter exits.
                 importProcess.WaitForExit();
+                importProcess.Close();
             }
 	}
     }

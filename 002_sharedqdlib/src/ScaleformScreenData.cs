@@ -41,13 +41,13 @@ namespace sharedqdlib
 
         /// <summary>
         /// The name and dataset must be set before calling the base export, because the base writes
-        /// them out. If the screen file does not resolve to a screen base, export goes ahead
-        /// without them.
+        /// them out. If the screen file does not resolve to a screen base that gives a movie
+        /// reference, export goes ahead without them.
         /// </summary>
         public override void ExportBinaryData(ExportBuilder builder, TypeReference typeReference)
         {
             ScaleformScreenBase scaleformScreenBase = this.scaleformScreenFile.GetQDResource() as ScaleformScreenBase;
-            if (scaleformScreenBase != null)
+            if (scaleformScreenBase != null && scaleformScreenBase.GetScaleformReference() != null)
             {
                 ScaleformReferenceQDItem scaleformRef = scaleformScreenBase.GetScaleformReference();
                 // Strips both folder and extension, e.g. ui\menus\Pause.swf becomes Pause.

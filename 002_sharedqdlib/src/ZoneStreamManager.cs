@@ -163,9 +163,9 @@ namespace sharedqdlib
 					curZoneFile = baseZoneName + curRow + "_" + ++curCol + "_.ma";
 
 					// From the second row on, the first row's column count is the limit. A row
-					// that runs past it is reported and cut short, so later rows cannot grow wider
-					// than row 1.
-					if( curRow > 1 && curCol > (firstRowWithCol + 1))
+					// whose next file runs past it is reported and cut short before that file is
+					// added, so later rows cannot grow wider than row 1.
+					if( curRow > 1 && curCol > firstRowWithCol && File.Exists( curZoneFile ) )
 					{
 						string wrongFile = baseZoneName + curRow + "_" + curCol + "_.ma";
 						MessageBox.Show( "Too many files... unexpected file \"" + wrongFile );
@@ -474,9 +474,9 @@ namespace sharedqdlib
 
 		public override void ExportBinaryData( ExportBuilder builder, TypeReference typeReference )
 		{
-			// These appends happen on every export call.
-			DataSet.Preamble += "$budget 1800000 \n";
-			DataSet.Postamble += "\n-datasets\\global.das";
+			// Set anew on every export call, so exporting again does not repeat the lines.
+			DataSet.Preamble = "$budget 1800000 \n";
+			DataSet.Postamble = "\n-datasets\\global.das";
 			DataSet.DataSetName = "MapData";
 			DataSet.AddResource( Map );
 			
