@@ -40,8 +40,9 @@ namespace QdTests
             LevelItem level = new LevelItem();
             level.levelFile.SetProgrammaticValueByString("levels/town.dataset");
             level.levelArtFile.SetProgrammaticValueByString("levels/town_art.ma");
-            level.ExportBinaryData(new ExportBuilder(Path.Combine(Path.GetTempPath(), "qdtests-export")), null);
-            level.ExportBinaryData(new ExportBuilder(Path.Combine(Path.GetTempPath(), "qdtests-export")), null);
+            ExportBuilder builder = new ExportBuilder(Path.Combine(Path.GetTempPath(), "qdtests-export"));
+            level.ExportBinaryData(builder, null);
+            level.ExportBinaryData(builder, null);
             Assert.Equal("\n-Objects town_art\n-datasets\\global.das", level.Dataset.Postamble);
         }
 
