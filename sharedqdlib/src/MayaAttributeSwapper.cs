@@ -54,33 +54,33 @@ namespace sharedqdlib
             string melcommand = set.WriteMel();
 
             // Next, need to save this as a file.
-            string porWingsMel = Environment.GetEnvironmentVariable( "EORBRANCH" )+"\\bin\\Maya\\Scripts\\TempMelScript.mel";
+            string melFileName = Environment.GetEnvironmentVariable( "EORBRANCH" )+"\\bin\\Maya\\Scripts\\TempMelScript.mel";
             // The same temp file is overwritten on every run, so two runs at once would share it.
-            using( StreamWriter o = new StreamWriter( porWingsMel ) )
+            using( StreamWriter o = new StreamWriter( melFileName ) )
             {
                 o.Write( melcommand );
             }
 
             // Spawn the exe..
-            string porWingsExe = Environment.GetEnvironmentVariable( "EORBRANCH" )+"\\bin\\PerformMELScriptOnMayaFile.exe";
-            if( File.Exists( porWingsExe ) )
+            string converterFileName = Environment.GetEnvironmentVariable( "EORBRANCH" )+"\\bin\\PerformMELScriptOnMayaFile.exe";
+            if( File.Exists( converterFileName ) )
             {
-                System.Diagnostics.Process importProcess = new System.Diagnostics.Process();
-                importProcess.StartInfo.FileName  = porWingsExe;
+                System.Diagnostics.Process converterProcess = new System.Diagnostics.Process();
+                converterProcess.StartInfo.FileName  = converterFileName;
                 // Both paths are quoted so spaces in folder names survive as single arguments.
-                importProcess.StartInfo.Arguments = "\""+FileName.FullFileName+"\" \""+porWingsMel+"\"";
+                converterProcess.StartInfo.Arguments = "\""+FileName.FullFileName+"\" \""+melFileName+"\"";
 
-                importProcess.StartInfo.UseShellExecute = false;
-                importProcess.StartInfo.CreateNoWindow = true;
+                converterProcess.StartInfo.UseShellExecute = false;
+                converterProcess.StartInfo.CreateNoWindow = true;
                 // Output is redirected and read to its end, then dropped, so the console output
                 // goes nowhere and a full pipe cannot stall the converter.
-                importProcess.StartInfo.RedirectStandardOutput = true;
+                converterProcess.StartInfo.RedirectStandardOutput = true;
 
-                importProcess.Start();
-                importProcess.StandardOutput.ReadToEnd();
+                converterProcess.Start();
+                converterProcess.StandardOutput.ReadToEnd();
                 // Blocks the editor thread until the converter exits.
-                importProcess.WaitForExit();
-                importProcess.Close();
+                converterProcess.WaitForExit();
+                converterProcess.Close();
             }
 	}
     }
@@ -186,15 +186,11 @@ namespace sharedqdlib
 
         public string WriteMel()
         {
-            string ret = "";
-
             string valueStr = AttributeValue.GetCommand();
 
             // The attribute name is put inside quotes as it is, so a quote in the name would break
             // the script line.
-            ret += "\teorAttribute -name $name -attribute \""+AttributeName.GetValue()+"\" "+valueStr+";\r\n";
-
-            return ret;
+            return "\teorAttribute -name $name -attribute \""+AttributeName.GetValue()+"\" "+valueStr+";\r\n";
         }
     }
 
