@@ -112,7 +112,7 @@ namespace sharedqdlib
 			// the first row whose column-1 file is missing.
 			int curRow = 1;
 			int curCol = 1;
-			int firstRowWithCol = 0;
+			int firstRowWidth = 0;
 			
 			string curZoneFile = baseZoneName + curRow + "_" + curCol + "_.ma";
 
@@ -165,10 +165,9 @@ namespace sharedqdlib
 					// From the second row on, the first row's column count is the limit. A row
 					// whose next file runs past it is reported and cut short before that file is
 					// added, so later rows cannot grow wider than row 1.
-					if( curRow > 1 && curCol > firstRowWithCol && File.Exists( curZoneFile ) )
+					if( curRow > 1 && curCol > firstRowWidth && File.Exists( curZoneFile ) )
 					{
-						string wrongFile = baseZoneName + curRow + "_" + curCol + "_.ma";
-						MessageBox.Show( "Too many files... unexpected file \"" + wrongFile );
+						MessageBox.Show( "Too many files... unexpected file \"" + curZoneFile );
 						break;
 					}
 
@@ -181,12 +180,12 @@ namespace sharedqdlib
 				// moved one past the last file found.
 				if( curRow == 1 )
 				{
-					firstRowWithCol = curCol -1;
+					firstRowWidth = curCol -1;
 				}
 
 				// Rows shorter than the first row are padded with blank zone entries, one warning
 				// each, so every row ends up with the same width.
-				while( firstRowWithCol > curCol - 1 )
+				while( firstRowWidth > curCol - 1 )
 				{
 					string missingFile = baseZoneName + curRow + "_" + curCol + "_.ma";
 					MessageBox.Show( "Missing file \"" + missingFile );
@@ -231,10 +230,10 @@ namespace sharedqdlib
 				{
 					foreach( ZoneData zoneData in rowData )
 					{
-						ResReferenceQDItem qual = zoneData.GetZoneObjectLod();
-						if( qual != null )
+						ResReferenceQDItem lodReference = zoneData.GetZoneObjectLod();
+						if( lodReference != null )
 						{
-							lodResources.Add( qual );
+							lodResources.Add( lodReference );
 						}
 					}
 				}
@@ -482,9 +481,9 @@ namespace sharedqdlib
 			
 			foreach( VectorQDItem rowArray in vZoneMapData )
 			{
-				foreach( QuickdataReferenceQDItem colArray in rowArray )
+				foreach( QuickdataReferenceQDItem mapReference in rowArray )
 				{
-		 			DataSet.AddResource( colArray );
+		 			DataSet.AddResource( mapReference );
 				}
 			}		
 			
