@@ -628,9 +628,7 @@ namespace sharedqdlib
         /// </summary>
         public override string GetValue()
         {
-            string levelName = System.IO.Path.GetFileNameWithoutExtension(levelFile.GetProgrammaticValueFileName());
-
-            return levelName;
+            return System.IO.Path.GetFileNameWithoutExtension(levelFile.GetProgrammaticValueFileName());
         }
     }
 

@@ -26,8 +26,7 @@ namespace sharedqdlib
         {
             // ChildTemplate is the prototype for every entry added to Windows, so settings made on
             // it apply to each new entry.
-            Quickdata.Components.StringQDItem windows = (Quickdata.Components.StringQDItem)Windows.ChildTemplate;
-            windows.ExportType = StringQDItem.ExportAs.TypeDependent; //use mesh names by default
+            ((StringQDItem)Windows.ChildTemplate).ExportType = StringQDItem.ExportAs.TypeDependent; //use mesh names by default
 
             // Defaults and help text only seed new records and the editor; stored values in
             // existing files are not changed by editing these.

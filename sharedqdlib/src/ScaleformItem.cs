@@ -39,9 +39,9 @@ namespace sharedqdlib
         {
             // The movie's file name without extension becomes the record name and dataset name;
             // "menus\\hud.swf" gives "hud".
-            string device = Path.GetFileNameWithoutExtension(scaleformFile.GetProgrammaticValueFileName());
-            name.SetProgrammaticValue(device);
-            scaleformDataset.DataSetName = device;
+            string swfName = Path.GetFileNameWithoutExtension(scaleformFile.GetProgrammaticValueFileName());
+            name.SetProgrammaticValue(swfName);
+            scaleformDataset.DataSetName = swfName;
             // The flag is applied to the dataset on export even though the flag itself is not
             // exported.
             scaleformDataset.GenerateDataset = generateDataset.GetProgrammaticValue();
@@ -58,8 +58,7 @@ namespace sharedqdlib
 
         public override string GetValue()
         {
-            string scaleformName = Path.GetFileNameWithoutExtension(scaleformFile.GetProgrammaticValueFileName());
-            return scaleformName;
+            return Path.GetFileNameWithoutExtension(scaleformFile.GetProgrammaticValueFileName());
         }
 
     }

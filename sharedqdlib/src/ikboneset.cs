@@ -2,7 +2,6 @@ using Quickdata;
 using Quickdata.Components;
 using Quickdata.Export;
 using Quickdata.Engine;
-using sharedqdlib;
 
 namespace sharedqdlib
 {

@@ -4,7 +4,6 @@ using Quickdata.Components;
 using Quickdata.Export;
 using Quickdata.Engine;
 using Quickdata.Components.ResourceReferences;
-using sharedqdlib;
 
 namespace sharedqdlib
 {
@@ -170,13 +169,13 @@ namespace sharedqdlib
 
 		public VODucking()
 		{
-			// The float cast means the stored default is the single-precision value widened, so
+			// The float literals mean the stored default is the single-precision value widened, so
 			// 0.9f becomes about 0.899999976, not exactly 0.9.
-			attackTime.DefaultValue = (double)0.25f;
+			attackTime.DefaultValue = 0.25f;
 			attackTime.Description = "Time in seconds during which volume for non-VO categories will be lowered.";
-			releaseTime.DefaultValue = (double)0.25f;
+			releaseTime.DefaultValue = 0.25f;
 			releaseTime.Description = "Time in seconds during which volume for non-VO categories will be raised.";
-			duckAmount.DefaultValue = (double)0.9f;
+			duckAmount.DefaultValue = 0.9f;
 			// Range is only described, not enforced here.
 			duckAmount.Description = "Amount volume will be raised and lowered during attack and release times.  Range is 0.0 to 1.0";
 		}

@@ -205,8 +205,7 @@ namespace sharedqdlib
                 // Order matters only in that the line template must get the root before lines are
                 // cloned from it; each new line then passes it on to its point template.
                 IdleAnimation.Root = value;
-                LocoMototAnimLine tempLine = (LocoMototAnimLine)Lines.ChildTemplate;
-                tempLine.Root = value;
+                ((LocoMototAnimLine)Lines.ChildTemplate).Root = value;
                 m_root = value;
             }
         }
