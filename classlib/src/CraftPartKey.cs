@@ -38,11 +38,10 @@ namespace classlib
             // still goes ahead.
             foreach (QuickdataReferenceQDItem item in LockedParts)
             {
-                QDComponent value = ((CraftPartBase)item.GetQDResource()).UnlockKey;
-                string currentFilenameString = ((QuickdataReferenceQDItem)value).FullFileName;
-                if (currentFilenameString.ToLower() != this.GetLocation().Filename.ToLower())
+                string unlockKeyFileName = ((CraftPartBase)item.GetQDResource()).UnlockKey.FullFileName;
+                if (unlockKeyFileName.ToLower() != this.GetLocation().Filename.ToLower())
                 {
-                    builder.SendExportWarning(this, new QDEventArgs("\"" + currentFilenameString.ToLower() + "\" is missing reference to \"" + this.GetLocation().Filename.ToLower() + "\"", GetLocation(), QDEventArgs.EventKind.Warning));
+                    builder.SendExportWarning(this, new QDEventArgs("\"" + unlockKeyFileName.ToLower() + "\" is missing reference to \"" + this.GetLocation().Filename.ToLower() + "\"", GetLocation(), QDEventArgs.EventKind.Warning));
                 }
             }
 

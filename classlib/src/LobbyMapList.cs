@@ -24,7 +24,7 @@ namespace classlib
         public override void ExportBinaryData(ExportBuilder builder, TypeReference typeReference)
         {
             // Adds nothing to the base export.
-            base.ExportBinaryData(builder, typeReference); ;
+            base.ExportBinaryData(builder, typeReference);
         }
     }
 }

@@ -19,8 +19,7 @@ namespace classlib
         VectorQDItem Taunts = new VectorQDItem(new QuickdataReferenceQDItem());
         public TauntList()
         {
-            QuickdataReferenceQDItem taunttypes = (QuickdataReferenceQDItem)Taunts.ChildTemplate;
-            taunttypes.QuickdataType = typeof(classlib.TauntData);
+            ((QuickdataReferenceQDItem)Taunts.ChildTemplate).QuickdataType = typeof(TauntData);
         }
     }
 }

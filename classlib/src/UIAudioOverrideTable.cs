@@ -61,16 +61,13 @@ namespace classlib
 
         private void ProgrammaticFixUp()
         {
-            // Not used below; the symbol list is built from SwfName and TableFileName.
-            string swfInfoFileName = this.SwfInfoFileName;
             Dictionary<uint, string> newItems = new Dictionary<uint, string>();
             foreach (String symbol in UIAudioTable.BuildSwfInfoNameList((string[])null, SwfName, this.TableFileName, "@name"))
             {
                 // Keyed by case-insensitive checksum, so symbols differing only in case collapse
                 // to one entry and the last one wins.
                 uint checksum = Checksum.ComputeNoCase(symbol, 0, symbol.Length);
-                string quickdataFile = "";
-                quickdataFile = Path.Combine(Path.Combine(System.Environment.GetEnvironmentVariable("EORPROJ"), @"qdata\ui\"), symbol) + ".qd";
+                string quickdataFile = Path.Combine(Path.Combine(System.Environment.GetEnvironmentVariable("EORPROJ"), @"qdata\ui\"), symbol) + ".qd";
                 newItems[checksum] = quickdataFile;
             }
     
@@ -219,8 +216,8 @@ namespace classlib
         ///
         private void InstanceName_OnValueChanging(object sender, EditableQDItemValueChangingEventArgs e)
         {
-            IEditableQDItem meSender = (IEditableQDItem)sender;
-            string newValue = meSender.GetValue();
+            IEditableQDItem editedItem = (IEditableQDItem)sender;
+            string newValue = editedItem.GetValue();
             if (newValue == null)
             {
                 return;

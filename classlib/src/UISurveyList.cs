@@ -38,8 +38,7 @@ namespace classlib
             answerCategoryKeys.Description = "String Key for the bug Category";
             // Browse paths have to be set on the vector's child template, because every new entry
             // is made from that template.
-            PointerQDItem t = (PointerQDItem)answerCategoryKeys.ChildTemplate;
-            t.FilesToBrowse = new string[] { Workspace.RootPath.GetFullPath("data\\contra\\qdata\\localization\\text_common.qd") };
+            ((PointerQDItem)answerCategoryKeys.ChildTemplate).FilesToBrowse = new string[] { Workspace.RootPath.GetFullPath("data\\contra\\qdata\\localization\\text_common.qd") };
 
             image.Description = "Image to be displayed with this question.";
         }
