@@ -304,7 +304,7 @@ namespace classlib
 		public EquipmentTurretData()
 		{
 			DamageMultiplier.DefaultValue = 0.5;
-            AimAngle.DefaultValue = 0.7862499952316284; 
+            AimAngle.DefaultValue = 0.78625f;
             MaxRange.Description = "The max range will the smaller of this, and the guns actual range";
             MaxRange.DefaultValue = 100.0f;
             FireStartDelay.Description = "Time between detect and fire.";
