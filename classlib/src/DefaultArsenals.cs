@@ -5,7 +5,7 @@ using Quickdata.Export;
 using sharedqdlib;
 
 /*
- *	CustomWeapon
+ *	DefaultArsenals
  */
 namespace classlib
 {

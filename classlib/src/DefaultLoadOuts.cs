@@ -5,7 +5,7 @@ using Quickdata.Export;
 using sharedqdlib;
 
 /*
- *	CustomWeapon
+ *	DefaultLoadOuts
  */
 namespace classlib
 {

@@ -34,7 +34,7 @@ namespace classlib
 	}
 
 	/// <summary>
-	/// Description of UIReportItems.
+	/// Description of UIBugCategoryList.
 	/// </summary>
 	[Quickdata.ProjectAttribute("UIBugCategory", "Scaleform", ".qui", "UI Bug Category (*.qui)|*.qui")]
 	internal class UIBugCategoryList : RecordQDItem
